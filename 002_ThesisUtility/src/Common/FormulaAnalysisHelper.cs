@@ -1,0 +1,6 @@
+namespace Thesis.Utility.Common
+{
+    public class FormulaAnalysisHelper
+    {
+    }
+}
