@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace Thesis.Utility.Common
 {
