@@ -144,6 +144,7 @@ namespace Thesis.Utility.Common
                     i ++;
                 }
             }
+            strTable.AppendLine("</table>");
             return strTable.ToString();
         }
         /// <summary>

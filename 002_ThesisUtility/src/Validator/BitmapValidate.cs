@@ -73,6 +73,8 @@ namespace Thesis.Utility.Validator
                     return ValidateResult.Failed;
                 }
 
+                // IsBitmap has read the stream, so it is rewound before the picture is decoded.
+                base.File.InputStream.Position = 0;
                 Bitmap picture = new Bitmap(base.File.InputStream);
 
                 if (ExpectedWidth == 0 &&
