@@ -1,9 +1,10 @@
 // Stand-in host for the thesis web site: it is not part of the product. It runs mono's own ASP.NET
 // for the site folder stubs/site (the web service Ajax/WebServiceForThesis.asmx and the yuanwen/
-// folder of originals and reports) and listens on 127.0.0.1, on the port given as its argument
+// folder of originals and reports) and listens on loopback (127.0.0.1), on the port given as its argument
 // (8080 when none is given). Usage: mono stubs/site/bin/ThesisServer.exe [port]
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Web;
 using System.Web.Hosting;
@@ -30,10 +31,28 @@ namespace ThesisServer
             return null;
         }
 
+        /// <summary>
+        /// The names that /etc/hosts gives this machine's loopback address (localhost and others): a web
+        /// proxy bypasses 127.0.0.1 and localhost, but carries the requests for another loopback name.
+        /// </summary>
+        public static string[] LoopbackNames()
+        {
+            IPAddress address;
+            return File.ReadAllLines("/etc/hosts")
+                .Select(line => line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(words => words.Length > 1 && IPAddress.TryParse(words[0], out address) && IPAddress.IsLoopback(address))
+                .SelectMany(words => words.Skip(1))
+                .Where(name => !name.StartsWith("#") && Dns.GetHostAddresses(name).All(IPAddress.IsLoopback))
+                .Distinct()
+                .ToArray();
+        }
+
         public void Listen(int port)
         {
             var listener = new HttpListener();
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            foreach (string host in LoopbackNames())
+                listener.Prefixes.Add(string.Format("http://{0}:{1}/", host, port));
             listener.Start();
             while (true)
             {

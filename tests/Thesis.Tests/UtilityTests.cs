@@ -18,6 +18,11 @@ namespace Thesis.Tests
 {
     public class UtilityTests
     {
+        public UtilityTests()
+        {
+            TestDomain.Ensure();
+        }
+
         static string Temp(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "thesis-tests", Guid.NewGuid().ToString("N"));

@@ -162,7 +162,7 @@ namespace Thesis.Client.WebServiceForThesisClien {
             message = ((string)(results[1]));
             return ((bool)(results[0]));
         }
-        
+    }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "0.0.0.0")]
