@@ -135,7 +135,7 @@ namespace Thesis.Tests
     /// </summary>
     public static class Ui
     {
-        [ThreadStatic] static Queue<Func<Form, bool>> _expected;
+        [ThreadStatic] static Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> _expected;
         [ThreadStatic] static System.Windows.Forms.Timer _timer;
         public static readonly List<string> Messages = new List<string>();
 
@@ -159,33 +159,33 @@ namespace Thesis.Tests
         {
             if (_timer == null)
             {
-                _expected = new Queue<Func<Form, bool>>();
+                _expected = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
                 _timer = new System.Windows.Forms.Timer { Interval = 50 };
                 _timer.Tick += (sender, e) =>
                 {
                     if (_expected.Count == 0)
                         return;
-                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.IsDisposed);
-                    try
+                    Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.IsDisposed && _expected.Peek().Key(f));
+                    if (form == null)
+                        return;
+                    // Run from the window's own message loop, not in this tick: the action may show the next
+                    // window, and a timer does not tick again while its handler runs.
+                    Action<Form> next = _expected.Dequeue().Value;
+                    form.BeginInvoke(new Action(() =>
                     {
-                        if (form != null && _expected.Peek()(form))
-                            _expected.Dequeue();
-                    }
-                    catch (Exception ex)
-                    {
-                        _expected.Dequeue();
-                        Console.WriteLine(ex);
-                    }
+                        try
+                        {
+                            next(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.WriteLine(ex);
+                        }
+                    }));
                 };
                 _timer.Start();
             }
-            _expected.Enqueue(form =>
-            {
-                if (!match(form))
-                    return false;
-                act(form);
-                return true;
-            });
+            _expected.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
         }
 
         /// <summary>Types into the combo box's text as a user does, which leaves its selected item alone.</summary>
@@ -223,6 +223,9 @@ namespace Thesis.Tests
                 if (field != null)
                     return field.GetValue(owner);
             }
+            Control named = owner is Control ? ((Control)owner).Controls.Find(name, true).FirstOrDefault() : null;
+            if (named != null)
+                return named;
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
