@@ -91,6 +91,8 @@ namespace ThesisServer
         public override string GetRawUrl() { return _context.Request.RawUrl; }
         public override string GetQueryString() { return _context.Request.Url.Query.TrimStart('?'); }
         public override string GetHttpVerbName() { return _context.Request.HttpMethod; }
+        public override string GetServerName() { return _context.Request.Url.Host; }
+        public override int GetLocalPort() { return _context.Request.Url.Port; }
         public override string GetRemoteAddress() { return _context.Request.RemoteEndPoint.Address.ToString(); }
         public override string GetKnownRequestHeader(int index) { return _context.Request.Headers[GetKnownRequestHeaderName(index)]; }
         public override string GetUnknownRequestHeader(string name) { return _context.Request.Headers[name]; }
@@ -117,6 +119,17 @@ namespace ThesisServer
         public override void SendResponseFromMemory(byte[] data, int length)
         {
             _context.Response.OutputStream.Write(data, 0, length);
+        }
+
+        public override void SendResponseFromFile(string filename, long offset, long length)
+        {
+            using (var file = File.OpenRead(filename))
+            {
+                file.Position = offset;
+                var data = new byte[length < 0 ? file.Length - offset : length];
+                int read = file.Read(data, 0, data.Length);
+                _context.Response.OutputStream.Write(data, 0, read);
+            }
         }
 
         public override void FlushResponse(bool finalFlush)
