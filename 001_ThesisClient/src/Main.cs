@@ -163,7 +163,7 @@ namespace Thesis.Client
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            this.ClientSize = new Size(885, 550);
+            this.ClientSize = new Size(885, 570);
             this.Controls.Add(this.contentCtrl);
             this.Controls.Add(this.panelMenu);
             this.Controls.Add(this.panelTop);
