@@ -171,6 +171,15 @@ namespace Thesis.Tests
             Assert.Contains(dialogType.Name + " 论文", Column(screen, "zhanghao_bz"));
         }
 
+        static void EnterValidateCode(string code)
+        {
+            Ui.Expect<InputTradePass>(dialog =>
+            {
+                Ui.Field<TextBox>(dialog, "textBoxValidateCode").Text = code;
+                Ui.Click(Ui.Field<Button>(dialog, "buttonOK"));
+            });
+        }
+
         [Fact]
         public void RefreshStatus_ChecksTickedOrdersAndAsksForTheValidateCode()
         {
@@ -191,11 +200,7 @@ namespace Thesis.Tests
                 Assert.Equal("报告下载", Row(middle, "PP10001").Cells["id"].Value);
                 Assert.Equal("已提交，正在检测", Row(middle, "WP10002").Cells["check_status"].Value);
 
-                Ui.Expect<InputTradePass>(dialog =>
-                {
-                    Ui.Field<TextBox>(dialog, "textBoxValidateCode").Text = "8a3k";
-                    Ui.Click(Ui.Field<Button>(dialog, "buttonOK"));
-                });
+                EnterValidateCode("8a3k");
                 Refresh(middle, "WP10002", "PR10006");
                 Assert.Equal(new[] { "检测完成", "报告下载" }, new[] { Row(middle, "WP10002").Cells["check_status"].Value, Row(middle, "WP10002").Cells["id"].Value });
                 Assert.Equal(new[] { "检测失败", "" }, new[] { Row(middle, "PR10006").Cells["check_status"].Value, Row(middle, "PR10006").Cells["id"].Value });
@@ -226,11 +231,7 @@ namespace Thesis.Tests
                 ClickCell(middle, Row(middle, "PP10011"), "id");
                 ClickCell(middle, Row(middle, "PP10011"), "yuanwen_dl");
                 ClickCell(middle, Row(middle, "TU10013"), "id");
-                Ui.Expect<InputTradePass>(dialog =>
-                {
-                    Ui.Field<TextBox>(dialog, "textBoxValidateCode").Text = "8a3k";
-                    Ui.Click(Ui.Field<Button>(dialog, "buttonOK"));
-                });
+                EnterValidateCode("8a3k");
                 ClickCell(middle, Row(middle, "WP10015"), "id");
                 ClickCell(middle, Row(middle, "PR10012"), "id");
                 string[] urls = _server.BrowserUrls().ToArray();
