@@ -32,19 +32,32 @@ namespace ThesisServer
         }
 
         /// <summary>
-        /// The names that /etc/hosts gives this machine's loopback address (localhost and others): a web
-        /// proxy bypasses 127.0.0.1 and localhost, but carries the requests for another loopback name.
+        /// The names that /etc/hosts gives 127.0.0.1 (localhost and others), where they resolve to it first,
+        /// as the listener binds them: a web proxy bypasses 127.0.0.1 and localhost, but carries the
+        /// requests for another name of it.
         /// </summary>
         public static string[] LoopbackNames()
         {
             IPAddress address;
             return File.ReadAllLines("/etc/hosts")
                 .Select(line => line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(words => words.Length > 1 && IPAddress.TryParse(words[0], out address) && IPAddress.IsLoopback(address))
-                .SelectMany(words => words.Skip(1))
-                .Where(name => !name.StartsWith("#") && Dns.GetHostAddresses(name).All(IPAddress.IsLoopback))
+                .Where(words => words.Length > 1 && IPAddress.TryParse(words[0], out address) && IPAddress.Loopback.Equals(address))
+                .SelectMany(words => words.Skip(1).TakeWhile(word => !word.StartsWith("#")))
+                .Where(IsLoopbackName)
                 .Distinct()
                 .ToArray();
+        }
+
+        static bool IsLoopbackName(string name)
+        {
+            try
+            {
+                return IPAddress.Loopback.Equals(Dns.GetHostAddresses(name).FirstOrDefault());
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                return false;
+            }
         }
 
         public void Listen(int port)
