@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Thesis.Client.AppCode;
-using Thesis.Client.Properties;
 using Thesis.Client.WebServiceForThesisClien;
 
 namespace Thesis.Client
@@ -103,18 +102,8 @@ namespace Thesis.Client
 
         private static Button NavButton(string name, string text, int x, EventHandler click)
         {
-            var button = new Button();
-            button.BackgroundImage = Resources.按钮背景;
-            button.BackgroundImageLayout = ImageLayout.Stretch;
-            button.FlatAppearance.BorderSize = 0;
-            button.FlatStyle = FlatStyle.Flat;
-            button.ForeColor = Color.White;
+            Button button = Thesis.Client.Win.DialogBase.StyledButton(name, text, new Point(x, 12), new Size(89, 28), click);
             button.Font = new Font("宋体", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            button.Location = new Point(x, 12);
-            button.Name = name;
-            button.Size = new Size(89, 28);
-            button.Text = text;
-            button.Click += click;
             return button;
         }
 

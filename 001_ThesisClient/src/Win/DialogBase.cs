@@ -48,7 +48,10 @@ namespace Thesis.Client.Win
             return textBox;
         }
 
-        protected Button AddButton(string name, string text, int x, int y, EventHandler click)
+        /// <summary>
+        /// 按钮背景图样式的按钮（同登录窗口的按钮）
+        /// </summary>
+        internal static Button StyledButton(string name, string text, Point location, Size size, EventHandler click)
         {
             Button button = new Button();
             button.BackgroundImage = Resources.按钮背景;
@@ -56,13 +59,19 @@ namespace Thesis.Client.Win
             button.FlatAppearance.BorderSize = 0;
             button.FlatStyle = FlatStyle.Flat;
             button.ForeColor = Color.White;
-            button.Location = new Point(x, y);
+            button.Location = location;
             button.Name = name;
-            button.Size = new Size(81, 28);
+            button.Size = size;
             button.Text = text;
             button.UseVisualStyleBackColor = true;
             if (click != null)
                 button.Click += click;
+            return button;
+        }
+
+        protected Button AddButton(string name, string text, int x, int y, EventHandler click)
+        {
+            Button button = StyledButton(name, text, new Point(x, y), new Size(81, 28), click);
             this.Controls.Add(button);
             return button;
         }

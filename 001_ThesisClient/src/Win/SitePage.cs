@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
-using Thesis.Client.Properties;
 
 namespace Thesis.Client.Win
 {
@@ -20,21 +19,11 @@ namespace Thesis.Client.Win
         {
             _path = path;
             this.labelDescription = new Label();
-            this.buttonOpen = new Button();
+            this.buttonOpen = DialogBase.StyledButton("buttonOpen", buttonText, new Point(40, 90), new Size(100, 28), this.buttonOpen_Click);
             this.labelDescription.Font = new Font("宋体", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.labelDescription.Location = new Point(40, 40);
             this.labelDescription.Size = new Size(600, 40);
             this.labelDescription.Text = description;
-            this.buttonOpen.BackgroundImage = Resources.按钮背景;
-            this.buttonOpen.BackgroundImageLayout = ImageLayout.Stretch;
-            this.buttonOpen.FlatAppearance.BorderSize = 0;
-            this.buttonOpen.FlatStyle = FlatStyle.Flat;
-            this.buttonOpen.ForeColor = Color.White;
-            this.buttonOpen.Location = new Point(40, 90);
-            this.buttonOpen.Name = "buttonOpen";
-            this.buttonOpen.Size = new Size(100, 28);
-            this.buttonOpen.Text = buttonText;
-            this.buttonOpen.Click += new EventHandler(this.buttonOpen_Click);
             this.Controls.Add(this.labelDescription);
             this.Controls.Add(this.buttonOpen);
             this.Size = new Size(703, 458);
