@@ -79,9 +79,9 @@ namespace Thesis.Utility
 
         public static void RemoveCookie(string name)
         {
-            // An expiry of DateTime.MinValue lies in the past, so the browser drops the cookie. No
-            // domain is given, so it only replaces a cookie written without one.
-            CookiesHelp.WriteCookie(name, string.Empty, DateTime.MinValue);
+            // An expiry in the past makes the browser drop the cookie. No domain is given, so it
+            // only replaces a cookie written without one.
+            CookiesHelp.WriteCookie(name, string.Empty, DateTime.Now.AddDays(-1));
         }
     }
 }

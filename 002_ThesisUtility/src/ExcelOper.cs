@@ -28,7 +28,7 @@ namespace Thesis.Utility {
         /// <param name="tableName">excel表名</param>
         /// <returns>返回导入后的DataTable</returns>
         public DataTable ImportTable(string fileName, string tableName) {
-            return null;
+            return GetFileDataSet(fileName).Tables[tableName];
         }
 
         #region 获取根据 HDR IMEX 的连接字符

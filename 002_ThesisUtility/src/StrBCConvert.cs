@@ -14,8 +14,14 @@ namespace Thesis.Utility
             char[] ch = str.ToCharArray();
             for (int i = 0; i < ch.Length; i++)
             {
+                //全角空格为U+3000，其余只有'!'到'~'有全角形式
+                if (ch[i] == ' ')
+                {
+                    ch[i] = '\u3000';
+                    continue;
+                }
                 byte[] arry = System.Text.Encoding.Unicode.GetBytes(ch, i, 1);
-                if (arry.Length == 2 && arry[1] == 0)
+                if (arry.Length == 2 && arry[1] == 0 && arry[0] > 32 && arry[0] < 127)
                 {
                     arry[0] = (byte)(arry[0] - 32);
                     arry[1] = 255;
@@ -33,8 +39,13 @@ namespace Thesis.Utility
             char[] ch = sqlstr.ToCharArray();
             for (int i = 0; i < ch.Length; i++)
             {
+                if (ch[i] == '\u3000')
+                {
+                    ch[i] = ' ';
+                    continue;
+                }
                 byte[] arry = System.Text.Encoding.Unicode.GetBytes(ch, i, 1);
-                if (arry.Length == 2 && arry[1] == 255)
+                if (arry.Length == 2 && arry[1] == 255 && arry[0] > 0 && arry[0] < 95)
                 {
                     arry[0] = (byte)(arry[0] + 32);
                     arry[1] = 0;

@@ -120,6 +120,10 @@ namespace Thesis.Tests
             Assert.Contains("{" + Environment.NewLine + "\"name\":\"合计:\",\"money\":\"7.5\",\"kind\":\"共3记录\"}]}", footer);
 
             var helper = new JSONHelper();
+            DataTable files = Orders();
+            files.Rows[0]["name"] = @"C:\data";
+            Assert.Equal("[{\"name\":\"C:\\\\data\",\"kind\":\"PP\",\"money\":\"2.5\"},{\"name\":\"a\",\"kind\":\"WP\",\"money\":\"1\"},{\"name\":\"c\",\"kind\":\"PP\",\"money\":\"4\"}]",
+                helper.DatatableConvertToJSON(files));
             DataTable tree = helper.GetTreeJSONDataStruct();
             tree.Rows.Add(1, 0, "根\"节点", "\"url\":\"a.aspx\"", "closed");
             tree.Rows.Add(2, 1, "子", "", "");
@@ -185,6 +189,9 @@ namespace Thesis.Tests
             IList<object> sums = new LinqHelper().Sum(Orders(), new List<string> { "kind" }, new List<string> { "money" });
             Assert.Equal(2, sums.Count);
             Assert.Equal("{ kind = PP, money = 6.5 }", sums[0].ToString());
+            DataTable table = LinqHelper.EnumerableToDatatable(sums);
+            Assert.Equal(new object[] { "kind", "money", typeof(decimal) }, new object[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName, table.Columns[1].DataType });
+            Assert.Equal(new object[] { "WP", 1m }, table.Rows[1].ItemArray);
             Assert.Null(new LinqHelper().Sum(Orders(), new List<string> { "kind;" }, new List<string> { "money" }));
         }
 
@@ -255,7 +262,11 @@ namespace Thesis.Tests
                 HttpCookie written = HttpContext.Current.Response.Cookies["USER"];
 
                 HttpContext.Current = new HttpContext(new SiteRequest(written.Name + "=" + written.Value));
-                return new[] { written.Path, CookiesHelp.GetCookie("User"), CookiesHelp.GetCookie("none") };
+                string[] read = { written.Path, CookiesHelp.GetCookie("User"), CookiesHelp.GetCookie("none"), null };
+                CookiesHelp.RemoveCookie("user");
+                DateTime expires = HttpContext.Current.Response.Cookies["USER"].Expires;
+                read[3] = (expires > DateTime.MinValue && expires < DateTime.Now).ToString();
+                return read;
             }
         }
 
@@ -267,7 +278,7 @@ namespace Thesis.Tests
             foreach (string dll in new[] { "Thesis.Tests.dll", "Thesis.Utility.dll" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll), Path.Combine(site, "bin", dll));
             var host = (CookieSite)System.Web.Hosting.ApplicationHost.CreateApplicationHost(typeof(CookieSite), "/", site);
-            Assert.Equal(new[] { "/", "张 三", null }, host.WriteThenRead());
+            Assert.Equal(new[] { "/", "张 三", null, "True" }, host.WriteThenRead());
         }
 
         [Fact]
@@ -358,6 +369,8 @@ namespace Thesis.Tests
         {
             Assert.Equal("ＡＢ１２，论文", StrBCConvert.ChangeStrToSBC("AB12,论文"));
             Assert.Equal("AB12,论文", StrBCConvert.ChangeStrToDBC("ＡＢ１２，论文"));
+            Assert.Equal("Ｗｅｂ２．０，\u3000（ＡＩ）！\té", StrBCConvert.ChangeStrToSBC("Web2.0, (AI)!\té"));
+            Assert.Equal("ABC 123￥", StrBCConvert.ChangeStrToDBC("ＡＢＣ\u3000１２３￥"));
         }
 
         [Fact]

@@ -166,6 +166,10 @@ namespace Thesis.Utility.Common
         /// <returns></returns>
         public static string ConvertToJSONStr(string sStr)
         {
+            if (sStr.IndexOf("\\") != -1)
+            {
+                sStr = sStr.Replace("\\", "\\\\");
+            }
             if (sStr.IndexOf("\"") != -1)
             {
                 sStr = sStr.Replace("\"", "\\\"");

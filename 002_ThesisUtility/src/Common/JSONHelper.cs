@@ -116,7 +116,7 @@ namespace Thesis.Utility.Common
         /// <returns></returns>
         public string DatatableConvertToJSON(DataTable Dt)
         {
-            return "";
+            return GetDataRowToJson(Dt.Columns, Dt.Rows);
         }
 
         /// <summary>

@@ -21,6 +21,24 @@ namespace Thesis.Utility.Common
         public static DataTable EnumerableToDatatable(IEnumerable<object> enumerable)
         {
             DataTable dataTable = new DataTable();
+            foreach (object item in enumerable)
+            {
+                PropertyInfo[] properties = item.GetType().GetProperties();
+                if (dataTable.Columns.Count == 0)
+                {
+                    // A DataColumn can't be of a Nullable type, so such a property gets its underlying type.
+                    foreach (PropertyInfo property in properties)
+                    {
+                        dataTable.Columns.Add(property.Name, System.Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+                    }
+                }
+                DataRow row = dataTable.NewRow();
+                foreach (PropertyInfo property in properties)
+                {
+                    row[property.Name] = property.GetValue(item, null) ?? System.DBNull.Value;
+                }
+                dataTable.Rows.Add(row);
+            }
             return dataTable;
         }
 
