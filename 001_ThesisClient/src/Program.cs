@@ -183,10 +183,6 @@ namespace Thesis.Client
             {
                 errorMsg = "对不起，应用程序分配的时间过期时引发异常！！\r\n如果点击【取消】将退出系统\n\n";
             }
-            else if (e is InvalidOperationException)
-            {
-                errorMsg = "对不起，应用程序调用对于对象无效时引发异常！！\r\n如果点击【取消】将退出系统\n\n";
-            }
             else if (e is OutOfMemoryException)
             {
                 errorMsg = "对不起，应用程序没有足够的内存继续执行程序时引发异常。！！\r\n如果点击【取消】将退出系统\n\n";
@@ -218,6 +214,10 @@ namespace Thesis.Client
             else if (e is System.Web.Services.Protocols.SoapException)
             {
                 errorMsg = "对不起，应用程序无法连接网络服务，使用网络协议期间出错时引发异常。请稍后重试！！\r\n如果点击【取消】将退出系统\n\n";
+            }
+            else if (e is InvalidOperationException)
+            {
+                errorMsg = "对不起，应用程序调用对于对象无效时引发异常！！\r\n如果点击【取消】将退出系统\n\n";
             }
             else
             {

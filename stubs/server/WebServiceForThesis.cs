@@ -137,7 +137,12 @@ namespace ThesisServer
                     if ((string)order["nick_id"] == nick_id && systems.Contains((string)order["thesis_type"])
                         && time.Date >= startTime.Date && time.Date <= endTime.Date
                         && (string.IsNullOrEmpty(orderNumber) || (string)order["tid"] == orderNumber))
+                    {
+                        // The client asks no status of a WF order: the service moves it on itself.
+                        if ((string)order["thesis_type"] == "WF")
+                            Check((string)order["wf_id"]);
                         list.Rows.Add(list.Columns.Cast<DataColumn>().Select(c => order[c.ColumnName]).ToArray());
+                    }
                 }
                 var result = new DataSet();
                 result.Tables.Add(list);
@@ -173,12 +178,12 @@ namespace ThesisServer
             }
         }
 
-        /// <summary>WP and CQVIP: "status^wf_id"; an XMLRPC account must send the validate code.</summary>
+        /// <summary>WP and CQVIP: "status^wf_id"; a WP order of an XMLRPC account must send the validate code.</summary>
         static string CheckWithValidateCode(string wf_id, string validateCode)
         {
             DataRow order;
             lock (Lock) order = Order(wf_id);
-            if (order != null && string.IsNullOrEmpty(validateCode) && (string)User("nick_id", (string)order["nick_id"])["ApiTypeWP"] == "XMLRPC")
+            if (order != null && (string)order["thesis_type"] == "WP" && string.IsNullOrEmpty(validateCode) && (string)User("nick_id", (string)order["nick_id"])["ApiTypeWP"] == "XMLRPC")
                 return "登录维普网失败";
             return Check(wf_id) + "^" + wf_id;
         }

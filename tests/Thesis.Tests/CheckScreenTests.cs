@@ -1,8 +1,11 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Thesis.Client;
 using Thesis.Client.Unit;
@@ -36,7 +39,7 @@ namespace Thesis.Tests
             return Ui.Field<DataGridView>(screen, "dataGridViewOtherSysOrder");
         }
 
-        static void Search(Control screen, string system, int daysBack = 10)
+        internal static void Search(Control screen, string system, int daysBack = 10)
         {
             Ui.Field<ComboBox>(screen, "comboBoxOtherSysCheckForSysType").SelectedItem = system;
             Ui.Field<DateTimePicker>(screen, "dateTimePickerOtherSysCheckForStart").Value = DateTime.Now.AddDays(-daysBack);
@@ -58,10 +61,30 @@ namespace Thesis.Tests
             Ui.Raise(Grid(screen), "OnCellContentClick", new DataGridViewCellEventArgs(Grid(screen).Columns[column].Index, row.Index));
         }
 
-        static void Refresh(Control screen, params string[] wf_ids)
+        /// <summary>A real mouse click (xdotool) on the middle of the cell's content, handled before this returns.</summary>
+        static void ClickWithTheMouse(Control screen, DataGridViewRow row, string column)
+        {
+            DataGridView grid = Grid(screen);
+            DataGridViewCell cell = row.Cells[column];
+            Rectangle bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, row.Index, false);
+            Point center = grid.PointToScreen(new Point(bounds.X + cell.ContentBounds.X + cell.ContentBounds.Width / 2, bounds.Y + cell.ContentBounds.Y + cell.ContentBounds.Height / 2));
+            Process.Start(new ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} click 1", center.X, center.Y)) { UseShellExecute = false }).WaitForExit();
+            for (int i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        internal static void Tick(Control screen, params string[] wf_ids)
         {
             foreach (DataGridViewRow row in Grid(screen).Rows)
                 row.Cells["CheckColumn"].Value = wf_ids.Contains((string)row.Cells["wf_id"].Value);
+        }
+
+        static void Refresh(Control screen, params string[] wf_ids)
+        {
+            Tick(screen, wf_ids);
             Ui.Click(Ui.Field<Button>(screen, "buttonRefresh"));
         }
 
@@ -146,6 +169,8 @@ namespace Thesis.Tests
                 Submit(middle, "radioButtonCqvip", typeof(CQVIP));
                 CheckManualOthers others = Screen<CheckManualOthers>(main);
                 Submit(others, "radioButtonWanfang", typeof(WanFang));
+                DataGridViewRow wanfang = Grid(others).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["zhanghao_bz"].Value == "WanFang 论文");
+                Assert.Equal(new[] { "检测完成", "报告下载" }, new[] { wanfang.Cells["check_status"].Value, wanfang.Cells["id"].Value });
                 Submit(others, "rbNoPick", typeof(ZhongNan));
                 Submit(others, "rbTurnitin", typeof(Turnitin));
             }
@@ -205,6 +230,13 @@ namespace Thesis.Tests
                 Assert.Equal(new[] { "检测完成", "报告下载" }, new[] { Row(middle, "WP10002").Cells["check_status"].Value, Row(middle, "WP10002").Cells["id"].Value });
                 Assert.Equal(new[] { "检测失败", "" }, new[] { Row(middle, "PR10006").Cells["check_status"].Value, Row(middle, "PR10006").Cells["id"].Value });
 
+                // A CQVIP order alone asks for no validate code, and the service wants none.
+                Ui.ExpectMessage();
+                Refresh(middle, "CQ10003");
+                Assert.Empty(Ui.TakeMessages());
+                Ui.Reset();
+                Assert.Equal(new[] { "检测完成", "报告下载" }, new[] { Row(middle, "CQ10003").Cells["check_status"].Value, Row(middle, "CQ10003").Cells["id"].Value });
+
                 CheckManualOthers others = Screen<CheckManualOthers>(main);
                 Search(others, "所有系统");
                 Refresh(others, "TG10004");
@@ -229,30 +261,32 @@ namespace Thesis.Tests
                 Search(middle, "所有系统");
                 Refresh(middle, "PP10011", "TU10013");
                 ClickCell(middle, Row(middle, "PP10011"), "id");
-                ClickCell(middle, Row(middle, "PP10011"), "yuanwen_dl");
+                ClickWithTheMouse(middle, Row(middle, "PP10011"), "yuanwen_dl");
                 ClickCell(middle, Row(middle, "TU10013"), "id");
                 EnterValidateCode("8a3k");
                 ClickCell(middle, Row(middle, "WP10015"), "id");
                 ClickCell(middle, Row(middle, "PR10012"), "id");
-                string[] urls = _server.BrowserUrls().ToArray();
+                // Each URL is written by its own browser process, so they may arrive in any order.
                 Assert.Equal(new[]
                 {
-                    "http://www.buchaoxi.com/lunwenxt/RarView.aspx?REPORTNAME=PP10011.pdf",
+                    site + "/Ajax/PaperRateDownload.ashx?FileName=PR10012",
+                    site + "/Ajax/WPDownload.ashx?FileName=WP10015&ValidateCode=8a3k",
                     site + "/yuanwen/100011.txt",
                     site + "/yuanwen/TU10013_report.txt",
-                    site + "/Ajax/WPDownload.ashx?FileName=WP10015&ValidateCode=8a3k",
-                    site + "/Ajax/PaperRateDownload.ashx?FileName=PR10012"
-                }, urls);
+                    "http://www.buchaoxi.com/lunwenxt/RarView.aspx?REPORTNAME=PP10011.pdf"
+                }, _server.BrowserUrls().OrderBy(url => url, StringComparer.Ordinal));
                 var web = new WebClient { Encoding = Encoding.UTF8 };
-                Assert.Equal("农村电商近年来发展迅速，带动了农产品销售。", web.DownloadString(urls[1]));
-                Assert.Contains("检测系统: TURNITINUK", web.DownloadString(urls[2]));
+                Assert.Equal("农村电商近年来发展迅速，带动了农产品销售。", web.DownloadString(site + "/yuanwen/100011.txt"));
+                Assert.Contains("检测系统: TURNITINUK", web.DownloadString(site + "/yuanwen/TU10013_report.txt"));
 
                 CheckManualOthers others = Screen<CheckManualOthers>(main);
                 Search(others, "所有系统");
                 Refresh(others, "ZN10014");
                 ClickCell(others, Row(others, "ZN10014"), "id");
                 ClickCell(others, Row(others, "WF10016"), "id");
-                Assert.Equal(new[] { site + "/yuanwen/ZN10014_report.txt", site + "/Download.aspx?WF10016&nick_id=1002&tid1=100016" }, _server.BrowserUrls());
+                ClickWithTheMouse(others, Row(others, "WF10016"), "yuanwen_dl");
+                Assert.Equal(new[] { site + "/Download.aspx?WF10016&nick_id=1002&tid1=100016", site + "/yuanwen/100016.txt", site + "/yuanwen/ZN10014_report.txt" },
+                    _server.BrowserUrls().OrderBy(url => url, StringComparer.Ordinal));
                 Assert.Contains("订单号: 100014", web.DownloadString(site + "/yuanwen/ZN10014_report.txt"));
             }
             finally

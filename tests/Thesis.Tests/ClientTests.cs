@@ -200,29 +200,41 @@ namespace Thesis.Tests
         {
             string path = Environment.GetEnvironmentVariable("PATH");
             int shown = 0;
-            Action clickTheGuideWithoutABrowser = () =>
+            Action<Action<CheckManualMiddle>> clickLater = click =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (sender, e) =>
                 {
                     timer.Stop();
-                    Environment.SetEnvironmentVariable("PATH", "/usr/bin:/bin");
                     shown++;
-                    Ui.ClickWithTheMouse(Ui.Field<Button>(Ui.Page<CheckManualMiddle>(Program()), "button2"));
+                    click(Ui.Page<CheckManualMiddle>(Program()));
                 };
                 timer.Start();
             };
+            Action clickTheGuideWithoutABrowser = () => clickLater(middle =>
+            {
+                Environment.SetEnvironmentVariable("PATH", "/usr/bin:/bin");
+                Ui.ClickWithTheMouse(Ui.Field<Button>(middle, "button2"));
+            });
+            Action refreshWithoutTheServer = () => clickLater(middle =>
+            {
+                CheckScreenTests.Search(middle, "所有系统");
+                string dead = "127.0.0.1:" + ServerFixture.FreePort();
+                ServerFixture.SetAddresses(dead, dead, dead);
+                CheckScreenTests.Tick(middle, "PR10021");
+                Ui.ClickWithTheMouse(Ui.Field<Button>(middle, "buttonRefresh"));
+            });
             var thread = new Thread(() =>
             {
                 Ui.Expect<Login>(login =>
                 {
-                    Ui.Type(Ui.Field<ComboBox>(login, "comboBoxADAccount"), "lisi");
-                    Ui.Field<TextBox>(login, "textBoxPassword").Text = "654321";
+                    Ui.Type(Ui.Field<ComboBox>(login, "comboBoxADAccount"), "wangwu");
+                    Ui.Field<TextBox>(login, "textBoxPassword").Text = "111111";
                     Ui.Click(Ui.Field<Button>(login, "buttonLogin"));
                 });
                 Ui.Expect<Main>(main => clickTheGuideWithoutABrowser());
                 Ui.ExpectMessage(DialogResult.Retry);
-                Ui.Expect<Main>(main => clickTheGuideWithoutABrowser());
+                Ui.Expect<Main>(main => refreshWithoutTheServer());
                 Ui.ExpectMessage(DialogResult.Cancel);
                 typeof(Main).Assembly.EntryPoint.Invoke(null, null);
             });
@@ -235,9 +247,11 @@ namespace Thesis.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
+                ServerFixture.SetAddresses(_server.Address, _server.Address, _server.Address);
             }
             Assert.Equal(2, shown);
-            Assert.Equal(Enumerable.Repeat("对不起，应用程序无法连接网络服务，请稍后重试！！\r\n如果点击【取消】将退出系统\n\n", 2), Ui.TakeMessages());
+            Assert.Equal(new[] { "对不起，应用程序无法连接网络服务，请稍后重试！！\r\n如果点击【取消】将退出系统\n\n",
+                "对不起，应用程序无法连接网络服务，通过可插接协议访问网络期间出错时引发异常。请稍后重试！！\r\n如果点击【取消】将退出系统\n\n" }, Ui.TakeMessages());
             Assert.True(Program().IsDisposed);
         }
 

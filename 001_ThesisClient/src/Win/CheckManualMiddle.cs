@@ -114,6 +114,8 @@ namespace Thesis.Client.Win
             //改变样式
             foreach (DataGridViewRow drv in this.dataGridViewOtherSysOrder.Rows)
             {
+                // yuanwen_dl has no DataPropertyName either, and mono draws no NullValue.
+                drv.Cells["yuanwen_dl"].Value = "下载";
                 // Status is matched by substring, so any status containing 检测完成 or 检测成功 counts as
                 // finished.
                 if (drv.Cells["check_status"].Value.ToString().IndexOf("检测完成") > -1 || drv.Cells["check_status"].Value.ToString().IndexOf("检测成功") > -1)

@@ -122,6 +122,8 @@ namespace Thesis.Client.Win
         {
             foreach (DataGridViewRow row in dataGridViewOtherSysOrder.Rows)
             {
+                // yuanwen_dl has no DataPropertyName either, and mono draws no NullValue.
+                row.Cells["yuanwen_dl"].Value = "下载";
                 // The id link column has no DataPropertyName, so its text is set here after every
                 // bind. Only rows whose status contains 检测完成 or 检测成功 get 报告下载. A null status would
                 // throw on ToString.
