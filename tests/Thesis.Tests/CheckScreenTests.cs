@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -67,8 +66,7 @@ namespace Thesis.Tests
             DataGridView grid = Grid(screen);
             DataGridViewCell cell = row.Cells[column];
             Rectangle bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, row.Index, false);
-            Point center = grid.PointToScreen(new Point(bounds.X + cell.ContentBounds.X + cell.ContentBounds.Width / 2, bounds.Y + cell.ContentBounds.Y + cell.ContentBounds.Height / 2));
-            Process.Start(new ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} click 1", center.X, center.Y)) { UseShellExecute = false }).WaitForExit();
+            Ui.ClickWithTheMouse(grid, new Point(bounds.X + cell.ContentBounds.X + cell.ContentBounds.Width / 2, bounds.Y + cell.ContentBounds.Y + cell.ContentBounds.Height / 2)).WaitForExit();
             for (int i = 0; i < 20; i++)
             {
                 Application.DoEvents();

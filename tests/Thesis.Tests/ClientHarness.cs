@@ -240,11 +240,11 @@ namespace Thesis.Tests
             Raise(control, "OnClick", EventArgs.Empty);
         }
 
-        /// <summary>A real click of the X server's mouse (xdotool), which the window's message loop receives.</summary>
-        public static void ClickWithTheMouse(Control control)
+        /// <summary>A real click of the X server's mouse (xdotool) on the control's middle or the given point of it, which the window's message loop receives.</summary>
+        public static Process ClickWithTheMouse(Control control, System.Drawing.Point? at = null)
         {
-            System.Drawing.Point center = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
-            Process.Start(new ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} click 1", center.X, center.Y)) { UseShellExecute = false });
+            System.Drawing.Point center = control.PointToScreen(at ?? new System.Drawing.Point(control.Width / 2, control.Height / 2));
+            return Process.Start(new ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} click 1", center.X, center.Y)) { UseShellExecute = false });
         }
 
         public static void ClickLink(LinkLabel link)
