@@ -63,10 +63,17 @@ namespace Thesis.Tests
         /// <summary>A real mouse click (xdotool) on the middle of the cell's content, handled before this returns.</summary>
         static void ClickWithTheMouse(Control screen, DataGridViewRow row, string column)
         {
+            // The grid sizes its columns to their content once its window shows: let it, so that the cell is where it will be clicked.
+            Settle();
             DataGridView grid = Grid(screen);
             DataGridViewCell cell = row.Cells[column];
             Rectangle bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, row.Index, false);
             Ui.ClickWithTheMouse(grid, new Point(bounds.X + cell.ContentBounds.X + cell.ContentBounds.Width / 2, bounds.Y + cell.ContentBounds.Y + cell.ContentBounds.Height / 2)).WaitForExit();
+            Settle();
+        }
+
+        static void Settle()
+        {
             for (int i = 0; i < 20; i++)
             {
                 Application.DoEvents();
