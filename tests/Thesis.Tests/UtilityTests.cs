@@ -176,11 +176,21 @@ namespace Thesis.Tests
         {
             byte[] data;
             string schema;
-            DataTableConvert.Serialize(Orders(), out data, out schema);
+            DataTable orders = Orders();
+            orders.Rows.Add("d", null, DBNull.Value);
+            DataTableConvert.Serialize(orders, out data, out schema);
             DataTable back = DataTableConvert.Deserialize(data, schema);
             Assert.Equal(typeof(decimal), back.Columns["money"].DataType);
-            Assert.Equal(3, back.Rows.Count);
+            Assert.Equal(4, back.Rows.Count);
             Assert.Equal("c", back.Rows[2]["name"]);
+            Assert.Equal(DBNull.Value, back.Rows[3]["money"]);
+
+            // Only plain values are read back: a row holding any other type is refused.
+            var versions = new DataTable("versions");
+            versions.Columns.Add("version", typeof(Version));
+            versions.Rows.Add(new Version(1, 2));
+            DataTableConvert.Serialize(versions, out data, out schema);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => DataTableConvert.Deserialize(data, schema));
         }
 
         [Fact]
@@ -433,7 +443,10 @@ namespace Thesis.Tests
             Assert.Equal("NAME", dt.Columns[0].ColumnName);
             Assert.Equal("论文", dt.Rows[1]["NAME"]);
 
-            Assert.Equal("论文", Thesis.Utility.Common.Common.DeserializeBinary(Thesis.Utility.Common.Common.SerializeBinary("论文")));
+            byte[] binary = Thesis.Utility.Common.Common.SerializeBinary(new[] { "论文" });
+            Assert.Equal(0x0B, binary[binary.Length - 1]);  // the format's end record, with nothing after it
+            Assert.Equal(new[] { "论文" }, Thesis.Utility.Common.Common.DeserializeBinary(binary));
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Thesis.Utility.Common.Common.DeserializeBinary(Thesis.Utility.Common.Common.SerializeBinary(new Version(1, 2))));
             string xml = Thesis.Utility.Common.Common.XmlSerializerBinary(new List<string> { "a", "论文" });
             Assert.Equal("论文", ((List<string>)Thesis.Utility.Common.Common.XmlDeserializeBinary(xml, typeof(List<string>)))[1]);
             Assert.False(string.IsNullOrEmpty(Thesis.Utility.Common.Common.getComputerIP()));

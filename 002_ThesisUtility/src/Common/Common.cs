@@ -379,10 +379,10 @@ namespace Thesis.Utility.Common
             BinaryFormatter serializer = new BinaryFormatter();
             MemoryStream memStream = new MemoryStream();
             serializer.Serialize(memStream, request);
-            return memStream.GetBuffer();
+            return memStream.ToArray();
         }
         /// <summary>
-        /// 反序列化
+        /// 反序列化（只允许基本类型及其数组）
         /// </summary>
         /// <param name="buf"></param>
         /// <returns></returns>
@@ -390,7 +390,7 @@ namespace Thesis.Utility.Common
         {
             MemoryStream ms = new MemoryStream(buf);
             ms.Position = 0;
-            BinaryFormatter deseriabinary = new BinaryFormatter();
+            BinaryFormatter deseriabinary = new BinaryFormatter { Binder = new BasicTypeBinder() };
             object returnobj = deseriabinary.Deserialize(ms);
             ms.Close();
             return returnobj;

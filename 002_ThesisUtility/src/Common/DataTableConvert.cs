@@ -36,7 +36,7 @@ namespace Thesis.Utility.Common
         }
 
         /// <summary>
-        /// 将字符串和byte[]流反序列化为DataTable
+        /// 将字符串和byte[]流反序列化为DataTable（行中只允许基本类型的值）
         /// </summary>
         /// <param name="serializedTableData"></param>
         /// <param name="tableSchema"></param>
@@ -47,7 +47,7 @@ namespace Thesis.Utility.Common
             StringReader tableSchemaStringReader = new StringReader(tableSchema);
             newTable.ReadXmlSchema(tableSchemaStringReader);
 
-            BinaryFormatter bf = new BinaryFormatter();
+            BinaryFormatter bf = new BinaryFormatter { Binder = new BasicTypeBinder() };
 
             MemoryStream dtStream = new MemoryStream(serializedTableData);
             object[][] tableRows = (object[][])bf.Deserialize(dtStream);
