@@ -70,6 +70,12 @@ namespace Thesis.Tests
             Assert.Equal(ValidateResult.Failed, html.Check());
             Assert.Equal("标签 <script... 不被允许。", html.Message);
             Assert.Equal(ValidateResult.Passed, new HtmlValidate("<b>论文</b>").Check());
+            Assert.Equal(ValidateResult.Failed, new HtmlValidate("<object data='a.swf'></object>").Check());
+            var handler = new HtmlValidate("<p>图</p><img src='a.png' onerror='x()'>");
+            Assert.Equal(ValidateResult.Failed, handler.Check());
+            Assert.Equal("标签中的 onerror... 不被允许。", handler.Message);
+            Assert.Equal(ValidateResult.Failed, new HtmlValidate("<a href='javascript:x()'>链接</a>").Check());
+            Assert.Equal(ValidateResult.Passed, new HtmlValidate("<a href='http://127.0.0.1/a.aspx'>one = 1, online</a>").Check());
 
             var info = new ValidationInfo { Message = "旧的错误" };
             info.Result = ValidateResult.Passing;
@@ -168,6 +174,8 @@ namespace Thesis.Tests
             Assert.Contains("<td>b", table);
             Assert.DoesNotContain("<td>a", table);
             Assert.EndsWith("</table>" + Environment.NewLine, table);
+            sorted.Rows[0][0] = "<b>c</b> & d";
+            Assert.Contains("<td colspan='2'>&lt;b&gt;c&lt;/b&gt; &amp; d", merged.GetTableHTMLByDataTable());
             Assert.Null(new CreateHTMLTableByDataTable(new DataTable()).GetTableHTMLByDataTable());
         }
 

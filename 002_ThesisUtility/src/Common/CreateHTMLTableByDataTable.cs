@@ -108,7 +108,7 @@ namespace Thesis.Utility.Common
                 for (int i = 0; i < ColumnTitle.Length; i++)
                 {
                     strTable.Append("\t\t<td>");
-                    strTable.Append(ColumnTitle[i]);
+                    strTable.Append(System.Web.HttpUtility.HtmlEncode(ColumnTitle[i]));
                     strTable.AppendLine("\t\t</td>");
                 }
                 strTable.AppendLine("\t</tr>");
@@ -122,13 +122,13 @@ namespace Thesis.Utility.Common
                     if (this.IsMergeColumn(i, j, ColumnsMergeParameter, out iColumnRowNum))//判断该行是否合并单元格
                     {
                         strTable.Append("\t\t<td colspan='" + iColumnRowNum + "'>");
-                        strTable.Append(dt.Rows[i][j]);
+                        strTable.Append(System.Web.HttpUtility.HtmlEncode(Convert.ToString(dt.Rows[i][j])));
                         j =j+ iColumnRowNum;
                     }
                     else
                     {
                         strTable.Append("\t\t<td>");
-                        strTable.Append(dt.Rows[i][j]);
+                        strTable.Append(System.Web.HttpUtility.HtmlEncode(Convert.ToString(dt.Rows[i][j])));
                         j++;
                     }
                     strTable.AppendLine("\t\t</td>");

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Thesis.Utility.Common;
 
 namespace Thesis.Utility.Validator
@@ -28,12 +29,16 @@ namespace Thesis.Utility.Validator
                                                 "<TEXTAREA",
 
                                                 "<APPLET", // inline control
+                                                "<OBJECT",
+                                                "<EMBED",
 
                                                 "<FRAME",
                                                 "<FRAMESET",
                                                 "<IFRAME",
                                                 "<NOFRAME"
                                           };
+        // 标签中的事件属性（onclick= 等）和脚本链接（javascript:、vbscript:）
+        private static readonly Regex BAD_ATTRIBUTE = new Regex(@"<[^>]*?(?:[\s/""'](?<bad>ON[A-Z]+)\s*=|(?<bad>JAVASCRIPT|VBSCRIPT)\s*:)");
 
         private HtmlValidate() { }
 
@@ -54,6 +59,12 @@ namespace Thesis.Utility.Validator
                         Message = String.Format("标签 {0}... 不被允许。", badTag.ToLower());
                         return ValidateResult.Failed;
                     }
+                }
+                Match badAttribute = BAD_ATTRIBUTE.Match(testInput);
+                if (badAttribute.Success)
+                {
+                    Message = String.Format("标签中的 {0}... 不被允许。", badAttribute.Groups["bad"].Value.ToLower());
+                    return ValidateResult.Failed;
                 }
             }
             return ValidateResult.Passed;
