@@ -124,12 +124,15 @@ namespace Thesis.Tests
                 JSONHelper.DataTableToJson(0, "", 1, Orders()));
             string footer = JSONHelper.GetDatagridJsonWithFooter(Orders(), new List<string> { "money" }, "name", "kind");
             Assert.Contains("{" + Environment.NewLine + "\"name\":\"合计:\",\"money\":\"7.5\",\"kind\":\"共3记录\"}]}", footer);
+            Assert.StartsWith("{\"isErrorFlag\":-1,\"Msg\":\"\",\"total\":1,", JSONHelper.DataTableToJson(-1, null, null, null, 1, Orders()));
+            Assert.StartsWith("{\"isErrorFlag\":-1,\"Msg\":\"\",\"total\":1,", JSONHelper.DataTableToJson(-1, null, null, 1, Orders()));
 
             var helper = new JSONHelper();
             DataTable files = Orders();
             files.Rows[0]["name"] = @"C:\data";
             Assert.Equal("[{\"name\":\"C:\\\\data\",\"kind\":\"PP\",\"money\":\"2.5\"},{\"name\":\"a\",\"kind\":\"WP\",\"money\":\"1\"},{\"name\":\"c\",\"kind\":\"PP\",\"money\":\"4\"}]",
                 helper.DatatableConvertToJSON(files));
+            Assert.Contains("{" + Environment.NewLine + "\"name\":\"C:\\\\data\",", JSONHelper.GetDatagridJsonWithFooter(files, new List<string> { "money" }, "name", "kind"));
             DataTable tree = helper.GetTreeJSONDataStruct();
             tree.Rows.Add(1, 0, "根\"节点", "\"url\":\"a.aspx\"", "closed");
             tree.Rows.Add(2, 1, "子", "", "");
@@ -146,8 +149,17 @@ namespace Thesis.Tests
             combo.Rows[1]["selected"] = "selected";
             Assert.Equal("[{\"kind\":\"PP\",\"name\":\"b\"},{\"kind\":\"WP\",\"name\":\"a\",\"selected\":true},{\"kind\":\"PP\",\"name\":\"c\"}]",
                 TreegridHelper.DataTableToComboboxJSON(combo, "kind", "name"));
-            Assert.EndsWith(",\"footer\":[{\"name\":\"合计：\",\"money\":7.5,\"iconCls\":\"icon-sum\"}]}",
-                TreegridHelper.DataTableToTreegridJSON(Orders(), 3, "name", "money", 7.5m));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.EndsWith(",\"footer\":[{\"name\":\"合计：\",\"money\":7.5,\"iconCls\":\"icon-sum\"}]}",
+                    TreegridHelper.DataTableToTreegridJSON(Orders(), 3, "name", "money", 7.5m));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -158,6 +170,22 @@ namespace Thesis.Tests
             Assert.StartsWith("{\"Msg\":\"\",\"total\":" + dt.Rows.Count + ",\"rows\":[", json);
             Assert.True(dt.Rows.Count > 3);
             Assert.Contains("7.5", json);
+
+            // A group value with an apostrophe, as in a person's name, in each of the four builders.
+            var builders = new Func<DataTable, string>[]
+            {
+                t => TreegridHelper.ConvertToTreegridJSON(t, "kind", new List<string> { "money" }),
+                t => TreegridHelper.ConvertToTreegridJSONWithoutRoot(t, "kind", new List<string> { "money" }),
+                t => TreegridHelper.ConvertToTreegridJSON(t, "name", "kind", new List<string> { "money" }),
+                t => TreegridHelper.ConvertToTreegridJSONWithoutRoot(t, "name", "kind", new List<string> { "money" })
+            };
+            foreach (var build in builders)
+            {
+                DataTable named = Orders();
+                named.Rows[0]["kind"] = named.Rows[2]["kind"] = "O'Neil";
+                named.Rows[2]["name"] = "O'Brien";
+                Assert.Contains("6.5", build(named));
+            }
         }
 
         [Fact]
@@ -440,6 +468,7 @@ namespace Thesis.Tests
             Assert.Equal("192.168.001.010", Thesis.Utility.Common.Common.doIPFormate("192.168.1.10"));
             Assert.Equal("1101011990010*****", Thesis.Utility.Common.Common.doIdentityCard("110101199001011234"));
             Assert.Equal("a\\\"b\\r\\nc\\u000ad", Thesis.Utility.Common.Common.ConvertToJSONStr("a\"b\r\nc\nd"));
+            Assert.Equal("a\\u0009b\\u000dc", Thesis.Utility.Common.Common.ConvertToJSONStr("a\tb\rc"));
             Assert.Equal("Z", Thesis.Utility.Common.Common.TransferNumberToExcelColumnName(26));
             Assert.Equal("AA", Thesis.Utility.Common.Common.TransferNumberToExcelColumnName(27));
             Assert.Equal("IV", Thesis.Utility.Common.Common.TransferNumberToExcelColumnName(256));

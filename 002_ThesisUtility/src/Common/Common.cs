@@ -182,6 +182,8 @@ namespace Thesis.Utility.Common
             {
                 sStr = sStr.Replace("\n", "\\u000a");
             }
+            // 其余控制字符（单独的\r、\t等）同样写成\uXXXX
+            sStr = System.Text.RegularExpressions.Regex.Replace(sStr, @"[\x00-\x1f]", m => "\\u" + ((int)m.Value[0]).ToString("x4"));
             return sStr;
         }
         /// <summary>

@@ -76,9 +76,8 @@ namespace Thesis.Utility.Common
                             sb.Append(",");
                         }
                         // Every value is written as its ToString text inside quotes, so numbers
-                        // and dates also become JSON strings. Column names and values are written
-                        // unescaped.
-                        sb.Append(string.Format("\"{0}\":\"{1}\"", hs[column], dt.Rows[row][column].ToString()));
+                        // and dates also become JSON strings. Column names and values are escaped.
+                        sb.Append(string.Format("\"{0}\":\"{1}\"", Common.ConvertToJSONStr(hs[column].ToString()), Common.ConvertToJSONStr(dt.Rows[row][column].ToString())));
                     }
                     sb.Append("}");
                     flag = false;
@@ -372,7 +371,7 @@ namespace Thesis.Utility.Common
             // checking the flag can always read Msg.
             if (!string.IsNullOrEmpty(sMsg) || isErrorFlag != null)
             {
-                sb.Append("\"Msg\":\"" + Common.ConvertToJSONStr(sMsg) + "\",");
+                sb.Append("\"Msg\":\"" + Common.ConvertToJSONStr(sMsg ?? "") + "\",");
             }
             if (!string.IsNullOrEmpty(sValue))
             {
@@ -414,7 +413,7 @@ namespace Thesis.Utility.Common
             {
                 sb.Append("\"isErrorFlag\":" + isErrorFlag.Value.ToString() + ",");
             }
-            if (!string.IsNullOrEmpty(sMsg) || isErrorFlag != null)
+            if (!string.IsNullOrEmpty(sMsg))
             {
                 // Here sMsg is written unquoted and unescaped, so the caller must pass a complete
                 // JSON value, for example a quoted string or an object.

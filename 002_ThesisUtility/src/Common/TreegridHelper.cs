@@ -37,9 +37,9 @@ namespace Thesis.Utility.Common
                 // 12.5 gives "footer":[{"NAME":"合计：","QTY":12.5,"iconCls":"icon-sum"}].
                 sb.Append(",\"footer\":[{\"");
                 sb.AppendFormat("{0}\":\"合计：\",",textField);
-                // sum is formatted with the current culture, so a culture that uses a comma as its
-                // decimal separator writes 12,5 and not 12.5.
-                sb.AppendFormat("\"{0}\":{1},",sumField,sum);
+                // sum is formatted with the invariant culture, so it is 12.5 whatever the current
+                // culture's decimal separator.
+                sb.AppendFormat("\"{0}\":{1},",sumField,sum.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append("\"iconCls\":\"icon-sum\"}]");
                 sb.Append("}");
             }
@@ -205,13 +205,12 @@ namespace Thesis.Utility.Common
 
                     childCount = 1;
                     // Each group row sums its columns only over rows with the same treeField
-                    // value. The value is put inside quotes in the filter, so a value that
-                    // contains ' breaks Compute.
+                    // value. The value is put inside quotes in the filter, with ' doubled.
                     parentRow = dt.NewRow(); foreach (DataColumn col in dt.Columns)
                     {
                         if (sumColumns.Contains(col.ColumnName))
                         {
-                            parentRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", treeField, treeValue));
+                            parentRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", treeField, treeValue.Replace("'", "''")));
                         }
                     }
 
@@ -297,7 +296,7 @@ namespace Thesis.Utility.Common
                     {
                         if (sumColumns.Contains(col.ColumnName))
                         {
-                            parentRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", treeField, treeValue));
+                            parentRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", treeField, treeValue.Replace("'", "''")));
                         }
                     }
                     parentId = treeDataIndex;
@@ -425,14 +424,14 @@ namespace Thesis.Utility.Common
                 {
                     if (sumColumns.Contains(col.ColumnName))
                     {
-                        dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", dayField, dayValue));
+                        dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", dayField, dayValue.Replace("'", "''")));
                     }
                 }
                 dayRow["ID"] = searchIndex;
                 dayRow["_parentId"] = 1;
                 dayRow["state"] = "closed";
                 treeDayIDs.Add(searchIndex);
-                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, dayValue),
+                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, dayValue.Replace("'", "''")),
                            string.Format("{0} asc", nameField));
                 dayRow[nameField] = dayValue + "(" + wheredTempRows.Length + ")";
                 newRows.Add(dayRow);
@@ -444,7 +443,7 @@ namespace Thesis.Utility.Common
             {
                 List<string> tempNames = new List<string>();
                 string tempDay = days[i];
-                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, tempDay),
+                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, tempDay.Replace("'", "''")),
                             string.Format("{0} asc", nameField));
                 for (int j = 0; j < wheredTempRows.Length; j++)
                 {
@@ -470,7 +469,7 @@ namespace Thesis.Utility.Common
                     dayRow = dt.NewRow();
                     dayRow["ID"] = searchIndex;
                     //获取当前采制样信息
-                    wheredTempRows = dt.Select(string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord, nameField, record),
+                    wheredTempRows = dt.Select(string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord.Replace("'", "''"), nameField, record.Replace("'", "''")),
                                string.Format("{0} asc", nameField));
 
                     //获取车间行下所有的记录的行
@@ -491,7 +490,7 @@ namespace Thesis.Utility.Common
                     {
                         if (sumColumns.Contains(col.ColumnName))
                         {
-                            dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord, nameField, record));
+                            dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord.Replace("'", "''"), nameField, record.Replace("'", "''")));
                         }
                     }
                 }
@@ -550,13 +549,13 @@ namespace Thesis.Utility.Common
                 {
                     if (sumColumns.Contains(col.ColumnName))
                     {
-                        dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", dayField, dayValue));
+                        dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}'", dayField, dayValue.Replace("'", "''")));
                     }
                 }
                 dayRow["ID"] = searchIndex;
                 dayRow["state"] = "closed";
                 treeDayIDs.Add(searchIndex);
-                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, dayValue),
+                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, dayValue.Replace("'", "''")),
                            string.Format("{0} asc", nameField));
                 dayRow[nameField] = dayValue + "(" + wheredTempRows.Length + ")";
                 parentRows.Add(dayRow);
@@ -568,7 +567,7 @@ namespace Thesis.Utility.Common
             {
                 List<string> tempNames = new List<string>();
                 string tempDay = days[i];
-                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, tempDay),
+                wheredTempRows = dt.Select(string.Format("{0}='{1}'", dayField, tempDay.Replace("'", "''")),
                             string.Format("{0} asc", nameField));
                 for (int j = 0; j < wheredTempRows.Length; j++)
                 {
@@ -590,7 +589,7 @@ namespace Thesis.Utility.Common
                     dayRow = dt.NewRow();
                     dayRow["ID"] = searchIndex;
                     //获取当前采制样信息
-                    wheredTempRows = dt.Select(string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord, nameField, record),
+                    wheredTempRows = dt.Select(string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord.Replace("'", "''"), nameField, record.Replace("'", "''")),
                                string.Format("{0} asc", nameField));
 
                     //获取车间行下所有的记录的行
@@ -614,7 +613,7 @@ namespace Thesis.Utility.Common
                     {
                         if (sumColumns.Contains(col.ColumnName))
                         {
-                            dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord, nameField, record));
+                            dayRow[col.ColumnName] = dt.Compute(string.Format("sum({0})", col.ColumnName), string.Format("{0}='{1}' and {2}='{3}'", dayField, dayRecord.Replace("'", "''"), nameField, record.Replace("'", "''")));
                         }
                     }
                 }
