@@ -42,8 +42,7 @@ namespace Thesis.Utility
             try
             {
                 RegistryKey hklm = Registry.LocalMachine;
-                // The key is opened writable even for reading, so reads also need write access.
-                RegistryKey myreg = hklm.OpenSubKey("SOFTWARE\\Zalvivo", true);
+                RegistryKey myreg = hklm.OpenSubKey("SOFTWARE\\Zalvivo", false);
                 // A missing subkey or value throws here and comes back as an empty string, the
                 // same as a stored empty value.
                 return myreg.GetValue(sKey).ToString();

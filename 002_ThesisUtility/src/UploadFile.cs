@@ -111,7 +111,12 @@ namespace Thesis.Utility
             using (var br = this._inputStream)
             {
                 var fileData = new byte[_contentLength];
-                this._inputStream.Read(fileData, 0, _contentLength);
+                // Read may return fewer bytes than asked for, so it is called until all are read.
+                int read = 0, n;
+                while (read < _contentLength && (n = this._inputStream.Read(fileData, read, _contentLength - read)) > 0)
+                {
+                    read += n;
+                }
                 fs.Write(fileData, 0, _contentLength);
                 fs.Flush();
             }

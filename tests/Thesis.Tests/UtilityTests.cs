@@ -30,6 +30,17 @@ namespace Thesis.Tests
             return Path.Combine(dir, name);
         }
 
+        /// <summary>A stream that hands out at most one byte a read, as a network stream may.</summary>
+        class TrickleStream : MemoryStream
+        {
+            public TrickleStream(byte[] bytes) : base(bytes) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, 1));
+            }
+        }
+
         static DataTable Orders()
         {
             var dt = new DataTable("orders");
@@ -265,6 +276,10 @@ namespace Thesis.Tests
             XmlHelper.Delete("", path, "/root/item[@id='1']", "");
             Assert.Equal(1, XmlHelper.Read("", path, "/root/item").Count);
             Assert.Equal("", XmlHelper.Read("", path, "/root/none", ""));
+            // A change that cannot be made is not passed over in silence.
+            Assert.ThrowsAny<Exception>(() => XmlHelper.Insert("", path, "/root/none", "item", "id", "3"));
+            Assert.ThrowsAny<Exception>(() => XmlHelper.Update("", path, "/root/none", "", "三"));
+            Assert.ThrowsAny<Exception>(() => XmlHelper.Delete("", path, "/root/none", ""));
         }
 
         [Fact]
@@ -432,6 +447,8 @@ namespace Thesis.Tests
 
             var fromStream = UploadFile.FromStream("s.txt", new MemoryStream(new byte[] { 1, 2 }));
             Assert.Equal(2, fromStream.ContentLength);
+            UploadFile.FromStream("t.txt", new TrickleStream(new byte[] { 1, 2, 3 })).SaveAs(target);
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(target));
             Assert.Throws<ArgumentNullException>(() => UploadFile.FromStream("s.txt", null));
             Assert.Throws<Exception>(() => UploadFile.FromBytes("b", new byte[1]).SaveAs("relative.txt"));
         }
@@ -486,7 +503,7 @@ namespace Thesis.Tests
             Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Thesis.Utility.Common.Common.DeserializeBinary(Thesis.Utility.Common.Common.SerializeBinary(new Version(1, 2))));
             string xml = Thesis.Utility.Common.Common.XmlSerializerBinary(new List<string> { "a", "论文" });
             Assert.Equal("论文", ((List<string>)Thesis.Utility.Common.Common.XmlDeserializeBinary(xml, typeof(List<string>)))[1]);
-            Assert.False(string.IsNullOrEmpty(Thesis.Utility.Common.Common.getComputerIP()));
+            Assert.Equal(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.IPAddress.Parse(Thesis.Utility.Common.Common.getComputerIP()).AddressFamily);
         }
     }
 }

@@ -90,7 +90,7 @@ namespace Thesis.Utility.Common
         {
             string strHostName = Dns.GetHostName();
             IPHostEntry ipEntry = Dns.GetHostEntry(strHostName);
-            IPAddress[] addr = ipEntry.AddressList;
+            IPAddress[] addr = Array.FindAll(ipEntry.AddressList, a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
             if (addr != null && addr.Length > 0)
             {
                 return addr[0].ToString();

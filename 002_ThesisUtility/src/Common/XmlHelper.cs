@@ -183,7 +183,8 @@ namespace Thesis.Utility.Common
                 doc.Save(path);
             }
             catch 
-            {       
+            {
+                throw;
             }
         }
 
@@ -227,6 +228,7 @@ namespace Thesis.Utility.Common
             }
             catch
             {
+                throw;
             }
         }
 
@@ -256,7 +258,7 @@ namespace Thesis.Utility.Common
                 XmlNode node = doc.SelectSingleNode(xpath);
                 XmlElement oXmlElement = (XmlElement)node;
                 // An empty attribute removes the whole node. Otherwise only the named attribute is
-                // removed. A root node has no parent and fails here without a trace.
+                // removed. A root node has no parent, and the exception reaches the caller.
                 if (attribute.Equals(""))
                 {
                     node.ParentNode.RemoveChild(node);
@@ -270,6 +272,7 @@ namespace Thesis.Utility.Common
             }
             catch 
             {
+                throw;
             }
         }
     }

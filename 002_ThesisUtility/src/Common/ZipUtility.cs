@@ -390,7 +390,12 @@ namespace Thesis.Utility.Common
                     fileNames.Add(entry.Name);
 
                     bytes = new byte[zipStream.Length];
-                    zipStream.Read(bytes, 0, bytes.Length);
+                    // Read may return fewer bytes than asked for, so it is called until the entry is read.
+                    int read = 0, n;
+                    while (read < bytes.Length && (n = zipStream.Read(bytes, read, bytes.Length - read)) > 0)
+                    {
+                        read += n;
+                    }
                 }
             }
             catch (ArgumentOutOfRangeException)

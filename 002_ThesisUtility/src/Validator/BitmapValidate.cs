@@ -75,43 +75,45 @@ namespace Thesis.Utility.Validator
 
                 // IsBitmap has read the stream, so it is rewound before the picture is decoded.
                 base.File.InputStream.Position = 0;
-                Bitmap picture = new Bitmap(base.File.InputStream);
-
-                if (ExpectedWidth == 0 &&
-                    ExpectedHeight !=  0)
+                using (Bitmap picture = new Bitmap(base.File.InputStream))
                 {
-                    if (ExpectedHeight != picture.Size.Height)
-                    {
-                        Message = String.Format(ERR_MSG_SIZE_HEIGHT, ExpectedHeight);
-                        return ValidateResult.Failed;
-                    }
-                }
 
-                if (ExpectedWidth != 0 &&
-                    ExpectedHeight == 0)
-                {
-                    if (ExpectedWidth != picture.Size.Width)
+                    if (ExpectedWidth == 0 &&
+                        ExpectedHeight !=  0)
                     {
-                        Message = String.Format(ERR_MSG_SIZE_WIDTH, ExpectedWidth);
-                        return ValidateResult.Failed;
+                        if (ExpectedHeight != picture.Size.Height)
+                        {
+                            Message = String.Format(ERR_MSG_SIZE_HEIGHT, ExpectedHeight);
+                            return ValidateResult.Failed;
+                        }
                     }
-                }
 
-                // 允许用户不对其中的一项进行验证
-                if (ExpectedWidth != 0 &&
-                    ExpectedHeight != 0)
-                {
-                    if (ExpectedWidth != picture.Size.Width ||
-                        ExpectedHeight != picture.Size.Height)
+                    if (ExpectedWidth != 0 &&
+                        ExpectedHeight == 0)
                     {
-                        Message = String.Format(ERR_MES_SIZE, ExpectedWidth, ExpectedHeight);
-                        return ValidateResult.Failed;
+                        if (ExpectedWidth != picture.Size.Width)
+                        {
+                            Message = String.Format(ERR_MSG_SIZE_WIDTH, ExpectedWidth);
+                            return ValidateResult.Failed;
+                        }
                     }
-                }
 
-                _originalSize = new SizeInfo(picture.Size.Width, picture.Size.Height);
-                Message = String.Empty;
-                return ValidateResult.Passed;
+                    // 允许用户不对其中的一项进行验证
+                    if (ExpectedWidth != 0 &&
+                        ExpectedHeight != 0)
+                    {
+                        if (ExpectedWidth != picture.Size.Width ||
+                            ExpectedHeight != picture.Size.Height)
+                        {
+                            Message = String.Format(ERR_MES_SIZE, ExpectedWidth, ExpectedHeight);
+                            return ValidateResult.Failed;
+                        }
+                    }
+
+                    _originalSize = new SizeInfo(picture.Size.Width, picture.Size.Height);
+                    Message = String.Empty;
+                    return ValidateResult.Passed;
+                }
             }
             return result;
         }
