@@ -113,15 +113,24 @@ namespace Thesis.Client
 
                 string errorMsg = "应用程序内部错误，请联系系统管理员！！！\n\n";
                 // 在EventLog窗口中加入一条错误记录
-                if (!System.Diagnostics.EventLog.SourceExists("ThreadException"))
+                // A user without the rights to look up or create the source gets the entry in the
+                // program's own log file instead, and still sees the dialog.
+                try
                 {
-                    System.Diagnostics.EventLog.CreateEventSource("ThreadException", "Application");
+                    if (!System.Diagnostics.EventLog.SourceExists("ThreadException"))
+                    {
+                        System.Diagnostics.EventLog.CreateEventSource("ThreadException", "Application");
+                    }
+                    System.Diagnostics.EventLog myLog = new System.Diagnostics.EventLog();
+                    myLog.Source = "ThreadException";
+                    // The entry is written before any dialog, so it is kept even if the user never
+                    // answers.
+                    myLog.WriteEntry(errorMsg + t.Message + "\n\nStack Trace:\n" + t.StackTrace);
                 }
-                System.Diagnostics.EventLog myLog = new System.Diagnostics.EventLog();
-                myLog.Source = "ThreadException";
-                // The entry is written before any dialog, so it is kept even if the user never
-                // answers.
-                myLog.WriteEntry(errorMsg + t.Message + "\n\nStack Trace:\n" + t.StackTrace);
+                catch (System.Security.SecurityException)
+                {
+                    Thesis.Utility.Log.ExceptionLog.WriteToLog(t, typeof(Exception));
+                }
 
                 {
                     System.Windows.Forms.DialogResult result = System.Windows.Forms.DialogResult.Cancel;

@@ -178,12 +178,12 @@ namespace ThesisServer
             }
         }
 
-        /// <summary>WP and CQVIP: "status^wf_id"; a WP order of an XMLRPC account must send the validate code.</summary>
+        /// <summary>WP and CQVIP (both checked at 维普网): "status^wf_id"; an order of an XMLRPC account must send the validate code.</summary>
         static string CheckWithValidateCode(string wf_id, string validateCode)
         {
             DataRow order;
             lock (Lock) order = Order(wf_id);
-            if (order != null && (string)order["thesis_type"] == "WP" && string.IsNullOrEmpty(validateCode) && (string)User("nick_id", (string)order["nick_id"])["ApiTypeWP"] == "XMLRPC")
+            if (order != null && string.IsNullOrEmpty(validateCode) && (string)User("nick_id", (string)order["nick_id"])["ApiTypeWP"] == "XMLRPC")
                 return "登录维普网失败";
             return Check(wf_id) + "^" + wf_id;
         }

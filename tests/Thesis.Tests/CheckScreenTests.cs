@@ -235,11 +235,10 @@ namespace Thesis.Tests
                 Assert.Equal(new[] { "检测完成", "报告下载" }, new[] { Row(middle, "WP10002").Cells["check_status"].Value, Row(middle, "WP10002").Cells["id"].Value });
                 Assert.Equal(new[] { "检测失败", "" }, new[] { Row(middle, "PR10006").Cells["check_status"].Value, Row(middle, "PR10006").Cells["id"].Value });
 
-                // A CQVIP order alone asks for no validate code, and the service wants none.
-                Ui.ExpectMessage();
+                // A CQVIP order alone is checked at 维普网 too, so it asks for the validate code.
+                EnterValidateCode("5t7w");
                 Refresh(middle, "CQ10003");
-                Assert.Empty(Ui.TakeMessages());
-                Ui.Reset();
+                Assert.True(Ui.AllAnswered);
                 Assert.Equal(new[] { "检测完成", "报告下载" }, new[] { Row(middle, "CQ10003").Cells["check_status"].Value, Row(middle, "CQ10003").Cells["id"].Value });
 
                 CheckManualOthers others = Screen<CheckManualOthers>(main);

@@ -188,7 +188,7 @@ namespace Thesis.Client.Win
                             }
                             // The reply has the form "status^id". "检测完成^abc" sets the status to
                             // 检测完成 and replaces wf_id with abc, so later downloads use the new id.
-                            // A reply with no '^' has a single element, and index 1 then throws.
+                            // A reply with no '^' sets the status only.
                             string[] tempWPResult = tempWPStatus.Split('^');
                             if (tempWPResult[0] == "登录维普网失败")
                             {
@@ -198,7 +198,10 @@ namespace Thesis.Client.Win
                                 return;
                             }
                             drv.Cells["check_status"].Value = tempWPResult[0];
-                            drv.Cells["wf_id"].Value = tempWPResult[1];
+                            if (tempWPResult.Length > 1)
+                            {
+                                drv.Cells["wf_id"].Value = tempWPResult[1];
+                            }
                         }
                         else if (drv.Cells["thesis_type"].Value.ToString() == "CQVIP")
                         {
@@ -216,7 +219,10 @@ namespace Thesis.Client.Win
                                 return;
                             }
                             drv.Cells["check_status"].Value = tempWPResult[0];
-                            drv.Cells["wf_id"].Value = tempWPResult[1];
+                            if (tempWPResult.Length > 1)
+                            {
+                                drv.Cells["wf_id"].Value = tempWPResult[1];
+                            }
                         }
                         else if (drv.Cells["thesis_type"].Value.ToString() == "TURNITIN")
                         {
@@ -615,12 +621,14 @@ namespace Thesis.Client.Win
                             if (this.dataGridViewOtherSysOrder.Columns[e.ColumnIndex].Name == "id")
                             {
                                 string validateCode = "";
-                                InputTradePass input = new InputTradePass("WP_NOTrade");
-                                // Cancelling leaves the code empty, and the URL is still built and
-                                // opened.
-                                if (input.ShowDialog() == DialogResult.OK)
+                                using (InputTradePass input = new InputTradePass("WP_NOTrade"))
                                 {
-                                    validateCode = input.ValidateCode;
+                                    // Cancelling leaves the code empty, and the URL is still built and
+                                    // opened.
+                                    if (input.ShowDialog() == DialogResult.OK)
+                                    {
+                                        validateCode = input.ValidateCode;
+                                    }
                                 }
                                 string serverAddressByUrl = Thesis.Client.Unit.ProxyFactory.GetAddress();
 
@@ -730,7 +738,7 @@ namespace Thesis.Client.Win
         private bool GetCheckedRow()
         {
             // Besides returning whether any row is checked, this sets isNeedInputWPValidateCode
-            // when a checked WP row is still pending. It never clears the flag.
+            // when a checked WP or CQVIP row is still pending. It never clears the flag.
             bool result = false;
             for(int index=0;index< this.dataGridViewOtherSysOrder.Rows.Count;index++)
             {
@@ -738,7 +746,7 @@ namespace Thesis.Client.Win
                 if (cell.EditedFormattedValue != null && Convert.ToBoolean(cell.EditedFormattedValue))
                 {
                     result = true;
-                    if (this.dataGridViewOtherSysOrder.Rows[index].Cells["Thesis_Type"].Value.ToString() == "WP")
+                    if (this.dataGridViewOtherSysOrder.Rows[index].Cells["Thesis_Type"].Value.ToString() == "WP" || this.dataGridViewOtherSysOrder.Rows[index].Cells["Thesis_Type"].Value.ToString() == "CQVIP")
                     {
                         if (this.dataGridViewOtherSysOrder.Rows[index].Cells["check_status"].Value.ToString().IndexOf("检测成功") == -1 && this.dataGridViewOtherSysOrder.Rows[index].Cells["check_status"].Value.ToString().IndexOf("检测完成") == -1 && this.dataGridViewOtherSysOrder.Rows[index].Cells["check_status"].Value.ToString().IndexOf("检测失败") == -1)
                         {
@@ -765,15 +773,17 @@ namespace Thesis.Client.Win
             }
 
             string validateCode = "";
-            // The code is asked for only when a checked WP row is pending and the WP API is
-            // XMLRPC. A cancelled dialog sends "". CQVIP rows receive the same code.
+            // The code is asked for only when a checked WP or CQVIP row is pending and the WP API
+            // is XMLRPC. A cancelled dialog sends "". WP and CQVIP rows receive the same code.
             if (isNeedInputWPValidateCode && Main.LoginInformation.ApiTypeWP=="XMLRPC")
             {
                 isNeedInputWPValidateCode = false;
-                InputTradePass input = new InputTradePass("WP_NOTrade");
-                if (input.ShowDialog() == DialogResult.OK)
+                using (InputTradePass input = new InputTradePass("WP_NOTrade"))
                 {
-                    validateCode = input.ValidateCode;
+                    if (input.ShowDialog() == DialogResult.OK)
+                    {
+                        validateCode = input.ValidateCode;
+                    }
                 }
             }
             RefreshStatus(this.dataGridViewOtherSysOrder, validateCode);

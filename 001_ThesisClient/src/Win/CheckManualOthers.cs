@@ -216,8 +216,7 @@ namespace Thesis.Client.Win
                             }
                             // The WP service replies "status^id". The first part becomes the
                             // status and the second replaces wf_id, so later refreshes and
-                            // downloads use the new id. Any reply other than the login failure
-                            // must contain '^', or ret[1] throws.
+                            // downloads use the new id. A reply without '^' sets the status only.
                             string[] ret = status.Split(new char[] { '^' });
                             // On a failed login the loop stops here. Rows after this one are not
                             // refreshed, and grid.Refresh at the end is skipped.
@@ -227,7 +226,10 @@ namespace Thesis.Client.Win
                                 return;
                             }
                             dr.Cells["check_status"].Value = ret[0];
-                            dr.Cells["wf_id"].Value = ret[1];
+                            if (ret.Length > 1)
+                            {
+                                dr.Cells["wf_id"].Value = ret[1];
+                            }
                         }
                         else if (dr.Cells["thesis_type"].Value.ToString() == "TURNITIN")
                         {
@@ -575,10 +577,12 @@ namespace Thesis.Client.Win
                                 string vali = "";
                                 // The code from the dialog goes into the URL. If the dialog is
                                 // cancelled, the URL is still built with an empty ValidateCode.
-                                var f = new InputTradePass("WP_NOTrade");
-                                if (f.ShowDialog() == DialogResult.OK)
+                                using (var f = new InputTradePass("WP_NOTrade"))
                                 {
-                                    vali = f.ValidateCode;
+                                    if (f.ShowDialog() == DialogResult.OK)
+                                    {
+                                        vali = f.ValidateCode;
+                                    }
                                 }
                                 string address2 = ProxyFactory.GetAddress();
                                 url = string.Format("http://{0}/{1}?FileName={2}&ValidateCode={3}", address2, "Ajax/WPDownload.ashx", dataGridViewOtherSysOrder.Rows[e.RowIndex].Cells["wf_id"].Value.ToString(), vali);
@@ -701,7 +705,18 @@ namespace Thesis.Client.Win
             }
             string vali = "";
 
-            // The refresh always runs with an empty validation code.
+            // A ticked WP row that is not final needs the validation code when the WP API is
+            // XMLRPC; otherwise, or when the dialog is cancelled, the code is empty.
+            if (isNeedInputWPValidateCode && Main.LoginInformation.ApiTypeWP == "XMLRPC")
+            {
+                using (var f = new InputTradePass("WP_NOTrade"))
+                {
+                    if (f.ShowDialog() == DialogResult.OK)
+                    {
+                        vali = f.ValidateCode;
+                    }
+                }
+            }
             RefreshStatus(dataGridViewOtherSysOrder, vali);
         }
 
