@@ -117,9 +117,11 @@ namespace Thesis.Utility {
                 } catch (Exception ex) {
                     throw ex;
                 } finally {
-                    if (conn.State == System.Data.ConnectionState.Open) {
-                        conn.Close();
+                    if (odda != null) {
                         odda.Dispose();
+                    }
+                    if (conn != null) {
+                        conn.Close();
                         conn.Dispose();
                     }
                 }
@@ -286,8 +288,10 @@ namespace Thesis.Utility {
             {
                 // Any exception while decoding counts as "not a bitmap"; decoding moves the stream
                 // position, so rewind before reading it again.
-                new System.Drawing.Bitmap(file);
-                return true;
+                using (new System.Drawing.Bitmap(file))
+                {
+                    return true;
+                }
             }
             catch
             {

@@ -24,6 +24,8 @@ namespace Thesis.Utility
                     aimdir = software.CreateSubKey("Zalvivo");
                 }
                 aimdir.SetValue(sKey, sValue);
+                aimdir.Close();
+                software.Close();
 
                 return "";
 
@@ -42,10 +44,12 @@ namespace Thesis.Utility
             try
             {
                 RegistryKey hklm = Registry.LocalMachine;
-                RegistryKey myreg = hklm.OpenSubKey("SOFTWARE\\Zalvivo", false);
-                // A missing subkey or value throws here and comes back as an empty string, the
-                // same as a stored empty value.
-                return myreg.GetValue(sKey).ToString();
+                using (RegistryKey myreg = hklm.OpenSubKey("SOFTWARE\\Zalvivo", false))
+                {
+                    // A missing subkey or value throws here and comes back as an empty string, the
+                    // same as a stored empty value.
+                    return myreg.GetValue(sKey).ToString();
+                }
 
             }
             catch

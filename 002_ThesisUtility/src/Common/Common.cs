@@ -71,13 +71,16 @@ namespace Thesis.Utility.Common
         public static string getLocalMacAddress()
         {
             string mac = null;
-            ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration");
-            ManagementObjectCollection queryCollection = query.Get();
-            foreach (ManagementObject mo in queryCollection)
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration"))
+            using (ManagementObjectCollection queryCollection = query.Get())
             {
-                if (mo["IPEnabled"].ToString() == "True")
+                foreach (ManagementObject mo in queryCollection)
                 {
-                    mac = mo["MacAddress"].ToString();
+                    if (mo["IPEnabled"].ToString() == "True")
+                    {
+                        mac = mo["MacAddress"].ToString();
+                    }
+                    mo.Dispose();
                 }
             }
             return (mac);
@@ -239,7 +242,7 @@ namespace Thesis.Utility.Common
             {
                 string year, month, day;
 
-                if (string.IsNullOrEmpty(sSAPDatetime))
+                if (string.IsNullOrEmpty(sSAPDatetime) || sSAPDatetime.Length < 8)
                 {
                     DateTime t = DateTime.Now;
                     return t.ToString("yyyy-MM-dd");

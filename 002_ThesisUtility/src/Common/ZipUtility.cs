@@ -400,7 +400,7 @@ namespace Thesis.Utility.Common
             }
             catch (ArgumentOutOfRangeException)
             {
-                //ignore
+                throw;
             }
             catch
             {

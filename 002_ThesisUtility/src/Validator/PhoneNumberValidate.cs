@@ -75,7 +75,7 @@ namespace Thesis.Utility.Validator
             Message = ERROR;
             foreach(char c in input)
             {
-                if (!Char.IsDigit(c))
+                if (c < '0' || c > '9')
                     return ValidateResult.Failed;
             }
 

@@ -112,12 +112,14 @@ namespace Thesis.Utility.VerificationCode
 
                 SizeF size;
                 float fontSize = rectangle.Height + 1;
-                Font font;
+                Font font = null;
 
                 // Adjust the font size until the text fits within the image.
                 do
                 {
                     fontSize--;
+                    if (font != null)
+                        font.Dispose();
                     font = new Font(
                         familyName, fontSize, FontStyle.Bold);
                     size = g.MeasureString(text, font);
@@ -153,6 +155,7 @@ namespace Thesis.Utility.VerificationCode
                 path.Warp(points, rectangle, matrix, WarpMode.Perspective, 0F);
 
                 // Draw the text.
+                backgroundBrush.Dispose();
                 backgroundBrush = new HatchBrush(
                      HatchStyle.LargeConfetti,
                      Color.LightGray,
@@ -170,6 +173,9 @@ namespace Thesis.Utility.VerificationCode
                 }
                 font.Dispose();
                 backgroundBrush.Dispose();
+                format.Dispose();
+                path.Dispose();
+                matrix.Dispose();
             }
 
             // Set the image.
