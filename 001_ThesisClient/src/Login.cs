@@ -45,7 +45,7 @@ namespace Thesis.Client
         private Button button1;
         private Panel panel1;
         private Label label1;
-        private Button btnMinsie;
+        private Button btnMinimize;
         private Button btnClose;
         private Button button2;
 
@@ -55,40 +55,40 @@ namespace Thesis.Client
             // 标题栏内容
             this.Text = string.Format("norsarel(V {0})", Assembly.GetEntryAssembly().GetName().Version);
 
-            String LastAddTime = AppCode.Common.GetINIVar("SoftSetting", "LastTimeLoginAccount");
-            String LastColor = AppCode.Common.GetINIVar("SoftSetting", "LastTimeLoginPassword");
+            String LastAccount = AppCode.Common.GetINIVar("SoftSetting", "LastTimeLoginAccount");
+            String LastPassword = AppCode.Common.GetINIVar("SoftSetting", "LastTimeLoginPassword");
 
-            LastAddTime = Encrypt.DecryptString(LastAddTime);
-            LastColor = Encrypt.DecryptString(LastColor);
+            LastAccount = Encrypt.DecryptString(LastAccount);
+            LastPassword = Encrypt.DecryptString(LastPassword);
 
             // The account and password lists are parallel and matched by index. For example,
             // "a#E@b" with "p1#E@p2" pairs a with p1 and b with p2.
-            String[] LastAddTimeArr = LastAddTime.Split(new String[] { "#E@" }, StringSplitOptions.None);
-            String[] LastColorArr = LastColor.Split(new String[] { "#E@" }, StringSplitOptions.None);
+            String[] LastAccountArr = LastAccount.Split(new String[] { "#E@" }, StringSplitOptions.None);
+            String[] LastPasswordArr = LastPassword.Split(new String[] { "#E@" }, StringSplitOptions.None);
 
             PrDicLastLoginInfr = new Dictionary<string, string>();
 
-            for(int i=0;i<LastAddTimeArr.Length;i++)
+            for(int i=0;i<LastAccountArr.Length;i++)
             {
-                LastAddTime = LastAddTimeArr[i];
-                if(!string.IsNullOrEmpty(LastAddTime) && LastAddTime.Trim() != "")
+                LastAccount = LastAccountArr[i];
+                if(!string.IsNullOrEmpty(LastAccount) && LastAccount.Trim() != "")
                 {
-                    comboBoxADAccount.Items.Add(LastAddTime);
+                    comboBoxADAccount.Items.Add(LastAccount);
 
                     // If the password list is shorter than the account list, or the entry is
                     // blank, the account gets an empty password. Passwords are trimmed but account
                     // names are not.
-                    LastColor = LastColorArr.Length > i && !string.IsNullOrEmpty(LastColorArr[i]) &&  LastColorArr[i].Trim() != "" ? LastColorArr[i].Trim() : "";
+                    LastPassword = LastPasswordArr.Length > i && !string.IsNullOrEmpty(LastPasswordArr[i]) &&  LastPasswordArr[i].Trim() != "" ? LastPasswordArr[i].Trim() : "";
 
                     // A repeated account is added to the combo box again each time, while the
                     // dictionary keeps only the last password seen for it.
-                    if (PrDicLastLoginInfr.ContainsKey(LastAddTime))
+                    if (PrDicLastLoginInfr.ContainsKey(LastAccount))
                     {
-                        PrDicLastLoginInfr[LastAddTime] = LastColor;
+                        PrDicLastLoginInfr[LastAccount] = LastPassword;
                     }
                     else
                     {
-                        PrDicLastLoginInfr.Add(LastAddTime, LastColor);
+                        PrDicLastLoginInfr.Add(LastAccount, LastPassword);
                     }
                 }
             }
@@ -297,7 +297,7 @@ namespace Thesis.Client
         private void comboBoxADAccount_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Pressing Enter runs the same login path as clicking the button.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 buttonLogin_Click(this.buttonLogin,EventArgs.Empty);
             }
@@ -305,13 +305,13 @@ namespace Thesis.Client
 
         private void textBoxPassword_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 buttonLogin_Click(this.buttonLogin, EventArgs.Empty);
             }
         }
 
-        private void btnMinsie_Click(object sender, EventArgs e)
+        private void btnMinimize_Click(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Minimized;
         }
@@ -357,7 +357,7 @@ namespace Thesis.Client
             this.buttonLogin = new Button();
             this.panel1 = new Panel();
             this.label1 = new Label();
-            this.btnMinsie = new Button();
+            this.btnMinimize = new Button();
             this.btnClose = new Button();
             this.button2 = new Button();
             this.panel1.SuspendLayout();
@@ -517,20 +517,20 @@ namespace Thesis.Client
             this.label1.TabIndex = 0;
             this.label1.Text = ">>亲爱的用户，欢迎使用norsarel！";
             // 
-            // btnMinsie
+            // btnMinimize
             // 
-            this.btnMinsie.BackgroundImage = Resources.缩小;
-            this.btnMinsie.FlatAppearance.BorderSize = 0;
-            this.btnMinsie.FlatAppearance.MouseDownBackColor = Color.FromArgb(230, 244, 250);
-            this.btnMinsie.FlatStyle = FlatStyle.Flat;
-            this.btnMinsie.Location = new Point(367, 19);
-            this.btnMinsie.MaximumSize = new Size(28, 16);
-            this.btnMinsie.MinimumSize = new Size(28, 16);
-            this.btnMinsie.Name = "btnMinsie";
-            this.btnMinsie.Size = new Size(28, 16);
-            this.btnMinsie.TabIndex = 15;
-            this.btnMinsie.UseVisualStyleBackColor = true;
-            this.btnMinsie.Click += new EventHandler(this.btnMinsie_Click);
+            this.btnMinimize.BackgroundImage = Resources.缩小;
+            this.btnMinimize.FlatAppearance.BorderSize = 0;
+            this.btnMinimize.FlatAppearance.MouseDownBackColor = Color.FromArgb(230, 244, 250);
+            this.btnMinimize.FlatStyle = FlatStyle.Flat;
+            this.btnMinimize.Location = new Point(367, 19);
+            this.btnMinimize.MaximumSize = new Size(28, 16);
+            this.btnMinimize.MinimumSize = new Size(28, 16);
+            this.btnMinimize.Name = "btnMinimize";
+            this.btnMinimize.Size = new Size(28, 16);
+            this.btnMinimize.TabIndex = 15;
+            this.btnMinimize.UseVisualStyleBackColor = true;
+            this.btnMinimize.Click += new EventHandler(this.btnMinimize_Click);
             // 
             // btnClose
             // 
@@ -571,7 +571,7 @@ namespace Thesis.Client
             this.BackgroundImageLayout = ImageLayout.Stretch;
             this.ClientSize = new Size(447, 294);
             this.Controls.Add(this.button2);
-            this.Controls.Add(this.btnMinsie);
+            this.Controls.Add(this.btnMinimize);
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.comboBoxADAccount);
             this.Controls.Add(this.button1);
