@@ -392,8 +392,8 @@ namespace Thesis.Client.Win
                     }
                     break;
                 case 2:// paperpass
-                    CheckThesis.PaperPass wpfc = new CheckThesis.PaperPass(Program.PMain);
-                    if (wpfc.ShowDialog() == DialogResult.OK)
+                    CheckThesis.PaperPass ppc = new CheckThesis.PaperPass(Program.PMain);
+                    if (ppc.ShowDialog() == DialogResult.OK)
                     {
                         buttonOtherSysCheckForSearch_Click(this.buttonOtherSysCheckForSearch, new EventArgs());
                     }
@@ -420,22 +420,22 @@ namespace Thesis.Client.Win
                     }
                     break;
                 case 6:// Turnitin
-                    CheckThesis.Turnitin wniTnc = new CheckThesis.Turnitin(Program.PMain);
-                    if (wniTnc.ShowDialog() == DialogResult.OK)
+                    CheckThesis.Turnitin tnc = new CheckThesis.Turnitin(Program.PMain);
+                    if (tnc.ShowDialog() == DialogResult.OK)
                     {
                         buttonOtherSysCheckForSearch_Click(this.buttonOtherSysCheckForSearch, new EventArgs());
                     }
                     break;
                 case 7:// TurnitinUK
-                    CheckThesis.TurnitinUK wniTnUKc = new CheckThesis.TurnitinUK(Program.PMain);
-                    if (wniTnUKc.ShowDialog() == DialogResult.OK)
+                    CheckThesis.TurnitinUK tnukc = new CheckThesis.TurnitinUK(Program.PMain);
+                    if (tnukc.ShowDialog() == DialogResult.OK)
                     {
                         buttonOtherSysCheckForSearch_Click(this.buttonOtherSysCheckForSearch, new EventArgs());
                     }
                     break;
                 case 8:
-                    CheckThesis.CQVIP wniCqvipc = new CheckThesis.CQVIP(Program.PMain);
-                    if (wniCqvipc.ShowDialog() == DialogResult.OK)
+                    CheckThesis.CQVIP cqvipc = new CheckThesis.CQVIP(Program.PMain);
+                    if (cqvipc.ShowDialog() == DialogResult.OK)
                     {
                         buttonOtherSysCheckForSearch_Click(this.buttonOtherSysCheckForSearch, new EventArgs());
                     }
@@ -723,9 +723,9 @@ namespace Thesis.Client.Win
                 {
                     // The URL is passed as a command-line argument to IExplore.exe. An empty
                     // result opens nothing.
-                    ProcessStartInfo newVersionPs = new ProcessStartInfo("IExplore.exe");
-                    newVersionPs.Arguments = downloadFileUrl;
-                    Process.Start(newVersionPs);
+                    ProcessStartInfo process = new ProcessStartInfo("IExplore.exe");
+                    process.Arguments = downloadFileUrl;
+                    Process.Start(process);
                 }
             }
             catch (Exception ec)
@@ -793,12 +793,10 @@ namespace Thesis.Client.Win
         {
             // The guide zip is fetched from the same host as the web service.
             string address = Thesis.Client.Unit.ProxyFactory.GetAddress();
-            ProcessStartInfo newVersionPs = new ProcessStartInfo("IExplore.exe");
-            string tempName;
-            tempName = string.Format("http://{0}/Down/cnki/秘籍指导.zip", address);
-            newVersionPs.Arguments = tempName;
+            ProcessStartInfo process = new ProcessStartInfo("IExplore.exe");
+            process.Arguments = string.Format("http://{0}/Down/cnki/秘籍指导.zip", address);
 
-            Process.Start(newVersionPs);
+            Process.Start(process);
         }
 
         private void button1_Click(object sender, EventArgs e)

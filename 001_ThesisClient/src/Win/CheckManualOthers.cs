@@ -358,8 +358,8 @@ namespace Thesis.Client.Win
             {
                 case 1:
                     {
-                        CheckThesis.WanFang claasSys = new CheckThesis.WanFang(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.WanFang dialog = new CheckThesis.WanFang(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             // After a successful submit the order list is searched again so the
                             // new order shows up.
@@ -370,8 +370,8 @@ namespace Thesis.Client.Win
               
                 case 2:
                     {
-                        CheckThesis.PaperPass claasSys = new CheckThesis.PaperPass(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.PaperPass dialog = new CheckThesis.PaperPass(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             buttonOtherSysCheckForSearch_Click(buttonOtherSysCheckForSearch, new EventArgs());
                         }
@@ -379,8 +379,8 @@ namespace Thesis.Client.Win
                     break;
                 case 3:
                     {
-                        CheckThesis.WP claasSys = new CheckThesis.WP(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.WP dialog = new CheckThesis.WP(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             buttonOtherSysCheckForSearch_Click(buttonOtherSysCheckForSearch, new EventArgs());
                         }
@@ -389,8 +389,8 @@ namespace Thesis.Client.Win
 
                 case 4:
                     {
-                        CheckThesis.PaperRate claasSys = new CheckThesis.PaperRate(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.PaperRate dialog = new CheckThesis.PaperRate(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             buttonOtherSysCheckForSearch_Click(buttonOtherSysCheckForSearch, new EventArgs());
                         }
@@ -399,8 +399,8 @@ namespace Thesis.Client.Win
 
                 case 5:
                     {
-                        CheckThesis.ZhongNan claasSys = new CheckThesis.ZhongNan(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.ZhongNan dialog = new CheckThesis.ZhongNan(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             buttonOtherSysCheckForSearch_Click(buttonOtherSysCheckForSearch, new EventArgs());
                         }
@@ -408,8 +408,8 @@ namespace Thesis.Client.Win
                     break;
                 case 6:
                     {
-                        CheckThesis.Turnitin claasSys = new CheckThesis.Turnitin(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.Turnitin dialog = new CheckThesis.Turnitin(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             buttonOtherSysCheckForSearch_Click(buttonOtherSysCheckForSearch, new EventArgs());
                         }
@@ -417,8 +417,8 @@ namespace Thesis.Client.Win
                     break;
                 case 7:
                     {
-                        CheckThesis.TurnitinUK claasSys = new CheckThesis.TurnitinUK(Program.PMain);
-                        if (claasSys.ShowDialog() == DialogResult.OK)
+                        CheckThesis.TurnitinUK dialog = new CheckThesis.TurnitinUK(Program.PMain);
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             buttonOtherSysCheckForSearch_Click(buttonOtherSysCheckForSearch, new EventArgs());
                         }
@@ -481,9 +481,9 @@ namespace Thesis.Client.Win
                                 // wf_id starts the query string and nick_id is URL-encoded. For
                                 // example wf_id "abc", nick "a b" and tid "T1" give
                                 // "abc&nick_id=a+b&tid1=T1".
-                                string paramters = dataGridViewOtherSysOrder.Rows[e.RowIndex].Cells["wf_id"].Value.ToString() +
+                                string parameters = dataGridViewOtherSysOrder.Rows[e.RowIndex].Cells["wf_id"].Value.ToString() +
                                     "&nick_id=" + HttpUtility.UrlEncode(Main.Nick_id) + (p != "" ? p : "");
-                                url = string.Format("http://{0}/Download.aspx?{1}", address, paramters);
+                                url = string.Format("http://{0}/Download.aspx?{1}", address, parameters);
                             }
                             else if (dataGridViewOtherSysOrder.Columns[e.ColumnIndex].Name == "yuanwen_dl")
                             {
@@ -724,10 +724,8 @@ namespace Thesis.Client.Win
         {
             string address = ProxyFactory.GetAddress();
             ProcessStartInfo process = new ProcessStartInfo("IExplore.exe");
-            string url;
             // The guide is fetched as a zip from the same server host the web service uses.
-            url = string.Format("http://{0}/Down/cnki/秘籍指导.zip", address);
-            process.Arguments = url;
+            process.Arguments = string.Format("http://{0}/Down/cnki/秘籍指导.zip", address);
             Process.Start(process);
         }
 

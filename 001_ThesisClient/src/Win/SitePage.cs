@@ -32,9 +32,9 @@ namespace Thesis.Client.Win
         private void buttonOpen_Click(object sender, EventArgs e)
         {
             string address = Thesis.Client.Unit.ProxyFactory.GetAddress();
-            ProcessStartInfo newVersionPs = new ProcessStartInfo("IExplore.exe");
-            newVersionPs.Arguments = string.Format("http://{0}/{1}?nick_id={2}", address, _path, HttpUtility.UrlEncode(Main.Nick_id));
-            Process.Start(newVersionPs);
+            ProcessStartInfo process = new ProcessStartInfo("IExplore.exe");
+            process.Arguments = string.Format("http://{0}/{1}?nick_id={2}", address, _path, HttpUtility.UrlEncode(Main.Nick_id));
+            Process.Start(process);
         }
     }
 
