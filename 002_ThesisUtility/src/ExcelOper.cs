@@ -37,8 +37,8 @@ namespace Thesis.Utility {
         /// The extension check is case-sensitive, so ".XLS" goes to the ACE provider; HDR is
         /// written as the enum name, e.g. "Yes", IMEX as the enum's integer value.
         /// </summary>
-        private string getConnStr(string sFieldName, ProviderHDR oHDR, ProviderIMEX oIMEX) {
-            string sExtension = System.IO.Path.GetExtension(sFieldName);
+        private string getConnStr(string sFileName, ProviderHDR oHDR, ProviderIMEX oIMEX) {
+            string sExtension = System.IO.Path.GetExtension(sFileName);
             string connStr = string.Empty;
             if (sExtension == ".xls") {
                 connStr =
@@ -48,7 +48,7 @@ namespace Thesis.Utility {
                     "Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties=\"Excel 12.0;HDR={1};IMEX={2}\"";
             }
 
-            return string.Format(connStr, sFieldName, oHDR.ToString(), (int)oIMEX);
+            return string.Format(connStr, sFileName, oHDR.ToString(), (int)oIMEX);
         }
 
         #endregion
@@ -265,13 +265,13 @@ namespace Thesis.Utility {
             }
             else if (sizeInByte < 1073741824)
             {
-                double fileSizeInKB = sizeInByte / 1024f / 1024f;
-                return Math.Round(fileSizeInKB, 2) + "MB";
+                double fileSizeInMB = sizeInByte / 1024f / 1024f;
+                return Math.Round(fileSizeInMB, 2) + "MB";
             }
             else
             {
-                double fileSizeInKB = sizeInByte / 1024f / 1024f / 1024f;
-                return Math.Round(fileSizeInKB, 2) + "GB";
+                double fileSizeInGB = sizeInByte / 1024f / 1024f / 1024f;
+                return Math.Round(fileSizeInGB, 2) + "GB";
             }
         }
         #endregion

@@ -108,7 +108,7 @@ namespace Thesis.Utility
 
             if (this._inputStream.Position > 0) this._inputStream.Position = 0;
             using (var fs = new FileStream(fileName, FileMode.Create))
-            using (var br = this._inputStream)
+            using (this._inputStream)
             {
                 var fileData = new byte[_contentLength];
                 // Read may return fewer bytes than asked for, so it is called until all are read.
