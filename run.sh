@@ -12,5 +12,5 @@ if ! curl -sf "$wsdl" > /dev/null; then
     trap "kill $!" EXIT
     until curl -sf "$wsdl" > /dev/null; do sleep 0.5; done
 fi
-cd 001_ThesisClient/bin/Debug/net48
+cd Thesis.Client/bin/Debug/net48
 if [ -n "$DISPLAY" ]; then mono Thesis.Client.exe; else xvfb-run -a mono Thesis.Client.exe; fi
