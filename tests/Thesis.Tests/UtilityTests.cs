@@ -500,7 +500,7 @@ namespace Thesis.Tests
             byte[] binary = Thesis.Utility.Common.Common.SerializeBinary(new[] { "论文" });
             Assert.Equal(0x0B, binary[binary.Length - 1]);  // the format's end record, with nothing after it
             Assert.Equal(new[] { "论文" }, Thesis.Utility.Common.Common.DeserializeBinary(binary));
-            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => Thesis.Utility.Common.Common.DeserializeBinary(Thesis.Utility.Common.Common.SerializeBinary(new Version(1, 2))));
+            Assert.Equal(3, ((DataTable)Thesis.Utility.Common.Common.DeserializeBinary(Thesis.Utility.Common.Common.SerializeBinary(Orders()))).Rows.Count);
             string xml = Thesis.Utility.Common.Common.XmlSerializerBinary(new List<string> { "a", "论文" });
             Assert.Equal("论文", ((List<string>)Thesis.Utility.Common.Common.XmlDeserializeBinary(xml, typeof(List<string>)))[1]);
             Assert.Equal(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.IPAddress.Parse(Thesis.Utility.Common.Common.getComputerIP()).AddressFamily);

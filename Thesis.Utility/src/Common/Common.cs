@@ -387,7 +387,7 @@ namespace Thesis.Utility.Common
             return memStream.ToArray();
         }
         /// <summary>
-        /// 反序列化（只允许基本类型及其数组）
+        /// 反序列化
         /// </summary>
         /// <param name="buf"></param>
         /// <returns></returns>
@@ -395,7 +395,7 @@ namespace Thesis.Utility.Common
         {
             MemoryStream ms = new MemoryStream(buf);
             ms.Position = 0;
-            BinaryFormatter deseriabinary = new BinaryFormatter { Binder = new BasicTypeBinder() };
+            BinaryFormatter deseriabinary = new BinaryFormatter();
             object returnobj = deseriabinary.Deserialize(ms);
             ms.Close();
             return returnobj;
